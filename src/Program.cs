@@ -1,0 +1,9 @@
+namespace MyDuneVideo
+{
+    /// <summary>
+    /// Cancel is passed by ref, so the caller sees it when a handler sets it.
+    /// </summary>
+    public delegate void ProgressChangeDelegate(double Persentage, ref bool Cancel);
+    public delegate void Completedelegate();
+
+}
