@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.IO;
-using TMDbLib.Objects.Configuration;
 using TMDbLib.Objects.General;
 using TMDbLib.Objects.Movies;
-using TMDbLib.Objects.Lists;
-using MyDuneVideo.ModeSerieTV;
-using MyDuneVideo.TheTvDB;
 using System.Windows.Forms;
 using TMDbLib.Objects.People;
 

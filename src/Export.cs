@@ -9,14 +9,8 @@ using System.Threading;
 
 using TMDbLib.Objects.General;
 using TMDbLib.Objects.Search;
-using IxsafenLibrary;
 using ObsaVik;
-using IxsafenApplication;
-using IxsafenMediaInfo;
 
-using DuneLib;
-using Fiche;
-using Collection;
 
 namespace MyDuneVideo
 {
@@ -53,35 +47,35 @@ namespace MyDuneVideo
             
             // Creates the whole folder skeleton up front, so every later step can assume its
             // parent folder exists.
-            Tools.CreateDirectories(Configs.Init.ExportOptions.Value);
+            Tools.CreateDirectories(Init.ExportOptions.Value);
 
-            Tools.CreateDirectories(Configs.Init.ExportOptions.Value + @"\Films.Dir");
-            Tools.CreateDirectories(Configs.Init.ExportOptions.Value + @"\Films.Dir\Persons.file");
-            Tools.CreateDirectories(Configs.Init.ExportOptions.Value + @"\Films.Dir\Films");
-            Tools.CreateDirectories(Configs.Init.ExportOptions.Value + @"\Films.Dir\FilmsGenres");
-            Tools.CreateDirectories(Configs.Init.ExportOptions.Value + @"\Films.Dir\Films.file");
-            Tools.CreateDirectories(Configs.Init.ExportOptions.Value + @"\Films.Dir\FindFilms");
-            Tools.CreateDirectories(Configs.Init.ExportOptions.Value + @"\Films.Dir\FindPersons");
-            Tools.CreateDirectories(Configs.Init.ExportOptions.Value + @"\Films.Dir\NonVu");
-            Tools.CreateDirectories(Configs.Init.ExportOptions.Value + @"\FilmsPerso.Dir");
+            Tools.CreateDirectories(Init.ExportOptions.Value + @"\Films.Dir");
+            Tools.CreateDirectories(Init.ExportOptions.Value + @"\Films.Dir\Persons.file");
+            Tools.CreateDirectories(Init.ExportOptions.Value + @"\Films.Dir\Films");
+            Tools.CreateDirectories(Init.ExportOptions.Value + @"\Films.Dir\FilmsGenres");
+            Tools.CreateDirectories(Init.ExportOptions.Value + @"\Films.Dir\Films.file");
+            Tools.CreateDirectories(Init.ExportOptions.Value + @"\Films.Dir\FindFilms");
+            Tools.CreateDirectories(Init.ExportOptions.Value + @"\Films.Dir\FindPersons");
+            Tools.CreateDirectories(Init.ExportOptions.Value + @"\Films.Dir\NonVu");
+            Tools.CreateDirectories(Init.ExportOptions.Value + @"\FilmsPerso.Dir");
 
-            Tools.CreateDirectories(Configs.Init.ExportOptions.Value + @"\Series.Dir");
-            Tools.CreateDirectories(Configs.Init.ExportOptions.Value + @"\Series.Dir\FindSerie.file");
-            Tools.CreateDirectories(Configs.Init.ExportOptions.Value + @"\Series.Dir\Genres.file");
-            Tools.CreateDirectories(Configs.Init.ExportOptions.Value + @"\Series.Dir\Images.file");
-            Tools.CreateDirectories(Configs.Init.ExportOptions.Value + @"\Series.Dir\Series.file");
+            Tools.CreateDirectories(Init.ExportOptions.Value + @"\Series.Dir");
+            Tools.CreateDirectories(Init.ExportOptions.Value + @"\Series.Dir\FindSerie.file");
+            Tools.CreateDirectories(Init.ExportOptions.Value + @"\Series.Dir\Genres.file");
+            Tools.CreateDirectories(Init.ExportOptions.Value + @"\Series.Dir\Images.file");
+            Tools.CreateDirectories(Init.ExportOptions.Value + @"\Series.Dir\Series.file");
 
 
             //Copy des icons et wallpaper du MainMenu
             DuneFolder df = new DuneFolder(Templates.LesMenu.MainMenu);
             // The main menu is written to the export root. Its items link to the sub-trees by
             // relative names such as "Films.Dir".
-            df.PathToSave = Configs.Init.ExportOptions.Value;
+            df.PathToSave = Init.ExportOptions.Value;
             Fichiers.CopyIfNew(Templates.PathTemplate + @"\" + Templates.LesMenu.MainMenu.Icon.Image,
-                                              Configs.Init.ExportOptions.Value + @"\" + Templates.LesMenu.MainMenu.Icon.Image);
+                                              Init.ExportOptions.Value + @"\" + Templates.LesMenu.MainMenu.Icon.Image);
 
             Fichiers.CopyIfNew(Templates.PathTemplate + @"\" + Templates.LesMenu.MainMenu.Wallpaper,
-                                              Configs.Init.ExportOptions.Value + @"\" + Templates.LesMenu.MainMenu.Wallpaper);
+                                              Init.ExportOptions.Value + @"\" + Templates.LesMenu.MainMenu.Wallpaper);
 
             //Film
             DuneFolder.Item item = new DuneFolder.Item("IconFilmsMainMenu.png");
@@ -140,29 +134,29 @@ namespace MyDuneVideo
             Scanne.FenetreInfo.Show();
             Application.DoEvents();
             Scanne.FenetreInfo.buttonCancelText = Dico.Trad("Stop the export Now.");
-            Scanne.FenetreInfo.labelInfoGeneralText = Dico.Trad("Export to") + ": " + Configs.Init.ExportOptions.Value;
+            Scanne.FenetreInfo.labelInfoGeneralText = Dico.Trad("Export to") + ": " + Init.ExportOptions.Value;
             Scanne.FenetreInfo.Text = Dico.Trad("Export");
 
             string NextOp = "Export ";
             // The non-short-circuit | evaluates both options. Either option alone adds the
             // shutdown wording to the title.
-            if (Configs.Init.ExportOptions.GetAttributeValue("OffPcAfterExport") == "True" |
-                Configs.Init.ExportOptions.GetAttributeValue("OffDuneAfterExport") == "True")
+            if (Init.ExportOptions.GetAttributeValue("OffPcAfterExport") == "True" |
+                Init.ExportOptions.GetAttributeValue("OffDuneAfterExport") == "True")
             {
                 NextOp += ", with shutdown  ";
             }
 
-            if (Configs.Init.ExportOptions.GetAttributeValue("OffPcAfterExport") == "True")
+            if (Init.ExportOptions.GetAttributeValue("OffPcAfterExport") == "True")
             {
                 NextOp += "the Computer";
             }
             // The player only counts as present when an address is configured and a ping answers
             // within 200 ms. Otherwise its shutdown is neither announced nor attempted.
-            if (Configs.Init.Dune.Value != "" && Tools.Ping(Configs.Init.Dune.Value, 200) > -1)
+            if (Init.Dune.Value != "" && Tools.Ping(Init.Dune.Value, 200) > -1)
             {
-                if (Configs.Init.ExportOptions.GetAttributeValue("OffDuneAfterExport") == "True")
+                if (Init.ExportOptions.GetAttributeValue("OffDuneAfterExport") == "True")
                 {
-                    if (Configs.Init.ExportOptions.GetAttributeValue("OffPcAfterExport") == "True")
+                    if (Init.ExportOptions.GetAttributeValue("OffPcAfterExport") == "True")
                     {
                         NextOp += " and ";
                     }
@@ -176,7 +170,7 @@ namespace MyDuneVideo
 
             //L'économiseur d'écran
             bool Suspend = ScreenSaver.GetScreenSaverActive();
-            if (Configs.Init.ExportOptions.GetAttributeValue("SuspendScreenSaver") == "True")
+            if (Init.ExportOptions.GetAttributeValue("SuspendScreenSaver") == "True")
             {
                 if (Suspend == true)
                 {
@@ -222,7 +216,7 @@ namespace MyDuneVideo
             BaseDeDonnees.LastExport_Person_UpdateAllPerson();
             
             //Reset du tout
-            if (Configs.Init.ExportOptions.GetAttributeValue("SuspendScreenSaver") == "True")
+            if (Init.ExportOptions.GetAttributeValue("SuspendScreenSaver") == "True")
             {
                 if (Suspend == true)
                 {
@@ -242,18 +236,18 @@ namespace MyDuneVideo
                 {
                     // The date is stored with DateTime.ToString, so it is written in the current
                     // culture's format.
-                    Configs.Init.ExportDateConfig.SetAttributeValue("LastExport", DateTime.Now.ToString());
-                    Configs.Init.ExportDateConfig.UpdateNode();
+                    Init.ExportDateConfig.SetAttributeValue("LastExport", DateTime.Now.ToString());
+                    Init.ExportDateConfig.UpdateNode();
                 }
 
                 // The player is pinged again, because it may have gone offline during a long
                 // export.
-                if (Configs.Init.Dune.Value != "" && Tools.Ping(Configs.Init.Dune.Value, 200) > -1)
+                if (Init.Dune.Value != "" && Tools.Ping(Init.Dune.Value, 200) > -1)
                 {
                     //Switch off Dune ?
-                    if (Configs.Init.ExportOptions.GetAttributeValue("OffDuneAfterExport") == "True")
+                    if (Init.ExportOptions.GetAttributeValue("OffDuneAfterExport") == "True")
                     {
-                        if (Configs.Init.ExportOptions.GetAttributeValue("OffDuneAfterExportAsk") == "True")
+                        if (Init.ExportOptions.GetAttributeValue("OffDuneAfterExportAsk") == "True")
                         {
                             if (MessageBox.Show(Dico.Trad("Do you want switch off the Dune device ?"),
                                                 Dico.Trad("Do you want switch off the Dune device ?"),
@@ -261,23 +255,23 @@ namespace MyDuneVideo
                             {
                                 // OffDuneAfterExportNextTime is reset to "False" before the player
                                 // is switched off, in both the asked and the unasked branch.
-                                Configs.Init.ExportOptions.SetAttributeValue("OffDuneAfterExportNextTime","False");
-                                Configs.Init.ExportOptions.UpdateNode();
-                                Tools.SwitchOffDuneHD(Configs.Init.Dune.Value);
+                                Init.ExportOptions.SetAttributeValue("OffDuneAfterExportNextTime","False");
+                                Init.ExportOptions.UpdateNode();
+                                Tools.SwitchOffDuneHD(Init.Dune.Value);
                             }
                         }
                         else
                         {
-                            Configs.Init.ExportOptions.SetAttributeValue("OffDuneAfterExportNextTime","False");
-                            Configs.Init.ExportOptions.UpdateNode();
-                            Tools.SwitchOffDuneHD(Configs.Init.Dune.Value);
+                            Init.ExportOptions.SetAttributeValue("OffDuneAfterExportNextTime","False");
+                            Init.ExportOptions.UpdateNode();
+                            Tools.SwitchOffDuneHD(Init.Dune.Value);
                         }
                     }
                 }            
                 //Switch off PC ?
-                if (Configs.Init.ExportOptions.GetAttributeValue("OffPcAfterExport") == "True")
+                if (Init.ExportOptions.GetAttributeValue("OffPcAfterExport") == "True")
                 {
-                    if (Configs.Init.ExportOptions.GetAttributeValue("OffPcAfterExportAsk") == "True")
+                    if (Init.ExportOptions.GetAttributeValue("OffPcAfterExportAsk") == "True")
                     {
                         if (MessageBox.Show(Dico.Trad("Do you want switch off the computer ?"),
                                             Dico.Trad("Do you want switch off the computer ?"),
@@ -306,15 +300,15 @@ namespace MyDuneVideo
             // run. DateStartExportFilms is later used by CreationFichePersonne to tell pages
             // already built during this run.
             Export.DateLastTrailerDownloaded = new DateTime();
-            Configs.Init.OthersOptions.SetAttributeValue("DateStartExportFilms", Export.DateStartExportFilms.ToString());
-            Configs.Init.OthersOptions.SetAttributeValue("DateLastTrailerDownloaded", new DateTime().ToString());
-            Configs.Init.OthersOptions.UpdateNode();
+            Init.OthersOptions.SetAttributeValue("DateStartExportFilms", Export.DateStartExportFilms.ToString());
+            Init.OthersOptions.SetAttributeValue("DateLastTrailerDownloaded", new DateTime().ToString());
+            Init.OthersOptions.UpdateNode();
 
             //Variable
             bool TrailerDownloaded = false;
-            string FolderToExport = Configs.Init.ExportOptions.Value + @"\Films.Dir";
-            bool ExportOnlyPersonPicture = Configs.Init.ExportOptions.GetAttributeValue("ExportOnlyPersonPicture") == "True";
-            bool ShowAllThumbThumbnails = Configs.Init.ExportOptions.GetAttributeValue("ShowAllThumbnails") == "True";
+            string FolderToExport = Init.ExportOptions.Value + @"\Films.Dir";
+            bool ExportOnlyPersonPicture = Init.ExportOptions.GetAttributeValue("ExportOnlyPersonPicture") == "True";
+            bool ShowAllThumbThumbnails = Init.ExportOptions.GetAttributeValue("ShowAllThumbnails") == "True";
 
             //Chrono
             Chrono chrono = new Chrono();
@@ -339,10 +333,10 @@ namespace MyDuneVideo
             Tools.CreateDirectories(RootFolderToExportMenus);
             string RootFolderToExportGenres = FolderToExport + @"\FilmsGenres";
             Tools.CreateDirectories(RootFolderToExportGenres);
-            string RootFolderToExportFindFilms = Configs.Init.ExportOptions.Value + @"\Films.Dir\FindFilms";
+            string RootFolderToExportFindFilms = Init.ExportOptions.Value + @"\Films.Dir\FindFilms";
             Tools.CreateDirectories(RootFolderToExportFindFilms);
             DuneFolder folderFindFilms = new DuneFolder(Templates.LesMenu.FilmsFindFilms);
-            string RootFolderToExportFindPersonsInFilms = Configs.Init.ExportOptions.Value + @"\Films.Dir\FindPersons";
+            string RootFolderToExportFindPersonsInFilms = Init.ExportOptions.Value + @"\Films.Dir\FindPersons";
             Tools.CreateDirectories(RootFolderToExportFindPersonsInFilms);
             DuneFolder folderFindPersons = new DuneFolder(Templates.LesMenu.FilmsFindPerson);
             DuneFolder folderAll = new DuneFolder(Templates.LesMenu.FilmsAll);
@@ -391,7 +385,7 @@ namespace MyDuneVideo
                 bool GenreAdultAdded = false;
                 // When adult films are excluded, an adult film is skipped and its unseen folder is
                 // removed.
-                bool bExpAdultFilm = Configs.Init.ExportOptions.GetAttributeValue("ExportAdultFilms")=="True";
+                bool bExpAdultFilm = Init.ExportOptions.GetAttributeValue("ExportAdultFilms")=="True";
 
                 //Pour chaque vidéos
                 for ( int i = 0 ; i < rVideosToExports.Length ; i++ )
@@ -465,12 +459,12 @@ namespace MyDuneVideo
                                 {
                                     Application.DoEvents();
                                     //Créer la fiche
-                                    string ficBase = Configs.Init.FolderCacheExportFilms + @"\Base_" + rVideo.Id.ToString() + "_" + rVideo.Id_Index.ToString() + ".jpg";
-                                    string ficOverview = Configs.Init.FolderCacheExportFilms + @"\Overview_" + rVideo.Id.ToString() + ".png";
-                                    string ficActors = Configs.Init.FolderCacheExportFilms + @"\Actors_" + rVideo.Id.ToString() + ".png";
-                                    string ficCrews = Configs.Init.FolderCacheExportFilms + @"\Crews_" + rVideo.Id.ToString() + ".png";
-                                    string ficTrailers = Configs.Init.FolderCacheExportFilms + @"\Trailers_" + rVideo.Id.ToString() + ".png";
-                                    string ficIcon = Configs.Init.FolderCacheExportFilms + @"\Icon_" + rVideo.Id.ToString() + "_" + rVideo.Id_Index.ToString() + ".png";
+                                    string ficBase = Init.FolderCacheExportFilms + @"\Base_" + rVideo.Id.ToString() + "_" + rVideo.Id_Index.ToString() + ".jpg";
+                                    string ficOverview = Init.FolderCacheExportFilms + @"\Overview_" + rVideo.Id.ToString() + ".png";
+                                    string ficActors = Init.FolderCacheExportFilms + @"\Actors_" + rVideo.Id.ToString() + ".png";
+                                    string ficCrews = Init.FolderCacheExportFilms + @"\Crews_" + rVideo.Id.ToString() + ".png";
+                                    string ficTrailers = Init.FolderCacheExportFilms + @"\Trailers_" + rVideo.Id.ToString() + ".png";
+                                    string ficIcon = Init.FolderCacheExportFilms + @"\Icon_" + rVideo.Id.ToString() + "_" + rVideo.Id_Index.ToString() + ".png";
 
                                     Image ImgBase = null;
                                     Image ImgOverview = null;
@@ -548,12 +542,12 @@ namespace MyDuneVideo
                                         // other case. The arrow marks where this page sits in the
                                         // sequence of screens.
                                         Dessin.TypeArrow TypeAuto = Dessin.TypeArrow.Middle;
-                                        if (Configs.Init.ExportOptions.GetAttributeValue("ExportTrailers") != "True" & Configs.Init.ExportOptions.GetAttributeValue("DontCareCrews")=="True")
+                                        if (Init.ExportOptions.GetAttributeValue("ExportTrailers") != "True" & Init.ExportOptions.GetAttributeValue("DontCareCrews")=="True")
                                         {
                                             TypeAuto = Dessin.TypeArrow.End;
                                         }
 
-                                        if (Configs.Init.ExportOptions.GetAttributeValue("DontCareCrews") != "True") 
+                                        if (Init.ExportOptions.GetAttributeValue("DontCareCrews") != "True") 
                                         {
                                             TypeAuto = Dessin.TypeArrow.Middle;
                                         }
@@ -567,7 +561,7 @@ namespace MyDuneVideo
 
                                         Scanne.FenetreInfo.labelInfo2Text = Dico.Trad("Generating staff");
                                         Application.DoEvents();
-                                        if (Configs.Init.ExportOptions.GetAttributeValue("DontCareCrews")!="True")
+                                        if (Init.ExportOptions.GetAttributeValue("DontCareCrews")!="True")
                                         {
                                             ImgCrews = Dessin.MakeScreenVideoCrews(rVideo, Dessin.TypeArrow.End);
                                             ImgCrews.Save(ficCrews, System.Drawing.Imaging.ImageFormat.Png);
@@ -599,31 +593,31 @@ namespace MyDuneVideo
                                     }
                                     
                                     //Test date pour les trailers	
-                                    string FilmTrailerCache = Configs.Init.FolderCacheFilmsTrailers + @"\" + rVideo.Id.ToString() + @"_Trailers_Youtube.mp4";
+                                    string FilmTrailerCache = Init.FolderCacheFilmsTrailers + @"\" + rVideo.Id.ToString() + @"_Trailers_Youtube.mp4";
                                     string FilmTrailerDest = Path.GetDirectoryName(rVideo.FullPath) + @"\Trailers" + @"\" + rVideo.Id.ToString() + @"_Trailers_Youtube.mp4";
 
                                     // A trailer is drawn when the cached file exists, trailers are
                                     // exported, the film folder is reachable, and either the copy
                                     // next to the film is missing or the artwork was rebuilt in
                                     // this run.
-                                    if (File.Exists(FilmTrailerCache) && !File.Exists(FilmTrailerDest) && Configs.Init.ExportOptions.GetAttributeValue("ExportTrailers")=="True" && Directory.Exists(Path.GetDirectoryName(rVideo.FullPath)))
+                                    if (File.Exists(FilmTrailerCache) && !File.Exists(FilmTrailerDest) && Init.ExportOptions.GetAttributeValue("ExportTrailers")=="True" && Directory.Exists(Path.GetDirectoryName(rVideo.FullPath)))
                                     {
                                         CopyTrailer = true;
                                     }
-                                    if (MakeSD == true && File.Exists(FilmTrailerCache) && Configs.Init.ExportOptions.GetAttributeValue("ExportTrailers")=="True" && Directory.Exists(Path.GetDirectoryName(rVideo.FullPath)))
+                                    if (MakeSD == true && File.Exists(FilmTrailerCache) && Init.ExportOptions.GetAttributeValue("ExportTrailers")=="True" && Directory.Exists(Path.GetDirectoryName(rVideo.FullPath)))
                                     {    
                                         CopyTrailer = true;
                                     }
 
                                     //Copie Fichiers
-                                    if (CopyTrailer==true && Configs.Init.ExportOptions.GetAttributeValue("ExportTrailers")=="True")
+                                    if (CopyTrailer==true && Init.ExportOptions.GetAttributeValue("ExportTrailers")=="True")
                                     {
                                         Scanne.FenetreInfo.labelInfo2Text = Dico.Trad("Generating trailer of the film");
                                         
                                         // The trailer page is the last page unless crews are
                                         // shown, in which case the crew page follows it.
                                         Dessin.TypeArrow TypeAuto = Dessin.TypeArrow.Middle;
-                                        if (Configs.Init.ExportOptions.GetAttributeValue("DontCareCrews") == "True")
+                                        if (Init.ExportOptions.GetAttributeValue("DontCareCrews") == "True")
                                         {
                                             TypeAuto = Dessin.TypeArrow.End;
                                         }
@@ -703,7 +697,7 @@ namespace MyDuneVideo
                                     FolderFilms.AddItem(item);
 
                                     //Trailers en visu direct.
-                                    if (Configs.Init.ExportOptions.GetAttributeValue("ExportTrailers")=="True" && Fichiers.Exists(Configs.Init.FolderCacheExportFilms + @"\Trailers_" + rVideo.Id.ToString() + ".png"))
+                                    if (Init.ExportOptions.GetAttributeValue("ExportTrailers")=="True" && Fichiers.Exists(Init.FolderCacheExportFilms + @"\Trailers_" + rVideo.Id.ToString() + ".png"))
                                     {
                                         item = new DuneFolder.Item(@"../../Films/Trailers_" + rVideo.Id.ToString() + ".png");
                                         // Plays the local copy when the trailer is cached, and
@@ -736,7 +730,7 @@ namespace MyDuneVideo
                                     }
 
                                     //crews
-                                    if (Configs.Init.ExportOptions.GetAttributeValue("DontCareCrews")!="True")
+                                    if (Init.ExportOptions.GetAttributeValue("DontCareCrews")!="True")
                                     {
                                         item = new DuneFolder.Item(@"../../Films/Crews_" + rVideo.Id.ToString() + ".png");
                                         item.media_url = @"../../Films.file" + @"/" + rVideo.Id.ToString() + @"_0/Persons.file";
@@ -818,7 +812,7 @@ namespace MyDuneVideo
 
                                     //Export person s'il n'existe pas...
                                     if ((Directory.Exists(FolderFilmsMenusPersons) == false || MakeSD == true) && 
-                                        Fichiers.Exists(Configs.Init.FolderCacheExportPeopleFilms + @"\PersonBase_Film_" + rVideo.Id.ToString() + ".jpg"))
+                                        Fichiers.Exists(Init.FolderCacheExportPeopleFilms + @"\PersonBase_Film_" + rVideo.Id.ToString() + ".jpg"))
                                     {
                                         Scanne.FenetreInfo.labelInfo2Text = Dico.Trad("Export the persons for this movie");
                                         Application.DoEvents();
@@ -826,7 +820,7 @@ namespace MyDuneVideo
                                         Tools.CreateDirectories(FolderFilmsMenusPersons);
 
                                         //Copie fichier
-                                        Fichiers.CopyIfNew(Configs.Init.FolderCacheExportPeopleFilms + @"\PersonBase_Film_" + rVideo.Id.ToString() + ".jpg", FolderFilmsMenusPersons + @"\PersonBase_Film_" + rVideo.Id.ToString() + ".jpg");
+                                        Fichiers.CopyIfNew(Init.FolderCacheExportPeopleFilms + @"\PersonBase_Film_" + rVideo.Id.ToString() + ".jpg", FolderFilmsMenusPersons + @"\PersonBase_Film_" + rVideo.Id.ToString() + ".jpg");
 
                                         //Cast et crew
                                         MovieCreditsClass rCredits = null;
@@ -868,8 +862,8 @@ namespace MyDuneVideo
                                                     string photo2 = "Film_" + rVideo.Id.ToString() + "_PersonCast_" + rCredits.Credits.Cast[j].Id.ToString() + "_Sel_Index_" + j.ToString() + ".png";
 
                                                     //Copie Fichiers
-                                                    Fichiers.CopyIfNew(Configs.Init.FolderCacheExportPeopleFilms + @"\" + photo, FolderFilmsMenusPersons + @"\" + photo);
-                                                    Fichiers.CopyIfNew(Configs.Init.FolderCacheExportPeopleFilms + @"\" + photo2, FolderFilmsMenusPersons + @"\" + photo2);
+                                                    Fichiers.CopyIfNew(Init.FolderCacheExportPeopleFilms + @"\" + photo, FolderFilmsMenusPersons + @"\" + photo);
+                                                    Fichiers.CopyIfNew(Init.FolderCacheExportPeopleFilms + @"\" + photo2, FolderFilmsMenusPersons + @"\" + photo2);
 
                                                     //Affichage icon
                                                     item = new DuneFolder.Item(photo);
@@ -886,7 +880,7 @@ namespace MyDuneVideo
                                         Application.DoEvents();
                                         // Crew entries are skipped when crews are ignored,
                                         // matching the crew page being left out of the film menu.
-                                        if (Configs.Init.ExportOptions.GetAttributeValue("DontCareCrews")!="True" && rCredits != null && rCredits.Credits != null && rCredits.Credits.Crew.Count > 0)
+                                        if (Init.ExportOptions.GetAttributeValue("DontCareCrews")!="True" && rCredits != null && rCredits.Credits != null && rCredits.Credits.Crew.Count > 0)
                                         {
                                             for (int j = 0; j < rCredits.Credits.Crew.Count; j++)
                                             {
@@ -906,8 +900,8 @@ namespace MyDuneVideo
                                                     string photo2 = "Film_" + rVideo.Id.ToString() + "_PersonCrew_" + rCredits.Credits.Crew[j].Id.ToString() + "_Sel_Index_" + j.ToString() + ".png";
 
                                                     //Copie Fichiers
-                                                    Fichiers.CopyIfNew(Configs.Init.FolderCacheExportPeopleFilms + @"\" + photo, FolderFilmsMenusPersons + @"\" + photo);
-                                                    Fichiers.CopyIfNew(Configs.Init.FolderCacheExportPeopleFilms + @"\" + photo2, FolderFilmsMenusPersons + @"\" + photo2);
+                                                    Fichiers.CopyIfNew(Init.FolderCacheExportPeopleFilms + @"\" + photo, FolderFilmsMenusPersons + @"\" + photo);
+                                                    Fichiers.CopyIfNew(Init.FolderCacheExportPeopleFilms + @"\" + photo2, FolderFilmsMenusPersons + @"\" + photo2);
 
                                                     //Affichage icon
                                                     item = new DuneFolder.Item(photo);
@@ -1227,13 +1221,13 @@ namespace MyDuneVideo
         private static void ExportFilmsAlphabet()
         {
             //Variables
-            string RootFolderToExportFindFilms = Configs.Init.ExportOptions.Value + @"\Films.Dir\FindFilms";
+            string RootFolderToExportFindFilms = Init.ExportOptions.Value + @"\Films.Dir\FindFilms";
             Tools.CreateDirectories(RootFolderToExportFindFilms);
 
             //Variables
             string tEtape = Dico.Trad("Finding films with the title, starting by : ");
-            bool bExpAdultFilm = Configs.Init.ExportOptions.GetAttributeValue("ExportAdultFilms")=="True";
-            bool ShowAllThumbnails = Configs.Init.ExportOptions.GetAttributeValue("ShowAllThumbnails") == "True";
+            bool bExpAdultFilm = Init.ExportOptions.GetAttributeValue("ExportAdultFilms")=="True";
+            bool ShowAllThumbnails = Init.ExportOptions.GetAttributeValue("ShowAllThumbnails") == "True";
             
             
             DuneFolder MenuFind = new DuneFolder(Templates.LesMenu.FilmsFindFilms.area);
@@ -1319,10 +1313,10 @@ namespace MyDuneVideo
                             // DossiersOptions.Value holds the number of library folders, and
                             // attributes Path1..PathN and Checked1..CheckedN describe them. A film
                             // is exportable when its path contains a checked folder path.
-                            for (int iDossier = 1; iDossier < int.Parse(Configs.Init.DossiersOptions.Value) + 1; iDossier++)
+                            for (int iDossier = 1; iDossier < int.Parse(Init.DossiersOptions.Value) + 1; iDossier++)
                             {
-                                string PathDossier = Configs.Init.DossiersOptions.GetAttributeValue("Path" + iDossier.ToString());
-                                bool IsChecked = Configs.Init.DossiersOptions.GetAttributeValue("Checked" + iDossier.ToString()) == "True";
+                                string PathDossier = Init.DossiersOptions.GetAttributeValue("Path" + iDossier.ToString());
+                                bool IsChecked = Init.DossiersOptions.GetAttributeValue("Checked" + iDossier.ToString()) == "True";
                                 if (FilmsList[iFilm].FullPath.IndexOf(PathDossier) > -1)
                                 {
                                     if (IsChecked)
@@ -1392,9 +1386,9 @@ namespace MyDuneVideo
                                         //Affichage...
                                         if (ShowAllThumbnails == true)
                                         {
-                                            if (Fichiers.Exists(Configs.Init.FolderCacheExportFilms + @"\Icon_" + rVideo.Id.ToString() + "_" + rVideo.Id_Index.ToString() + ".png"))
+                                            if (Fichiers.Exists(Init.FolderCacheExportFilms + @"\Icon_" + rVideo.Id.ToString() + "_" + rVideo.Id_Index.ToString() + ".png"))
                                             {
-                                                Scanne.FenetreInfo.pictureBoxInfoBackgroundImage = new Bitmap(Dessin.ImageFromFile(Configs.Init.FolderCacheExportFilms + @"\Icon_" + rVideo.Id.ToString() + "_" + rVideo.Id_Index.ToString() + ".png"));
+                                                Scanne.FenetreInfo.pictureBoxInfoBackgroundImage = new Bitmap(Dessin.ImageFromFile(Init.FolderCacheExportFilms + @"\Icon_" + rVideo.Id.ToString() + "_" + rVideo.Id_Index.ToString() + ".png"));
                                             }
                                         }
 
@@ -1414,16 +1408,16 @@ namespace MyDuneVideo
                                             Folder_1_ = RootFolderToExportFindFilms + @"\" + firstChar + "_.Dir".Replace("''", "'");
                                             Tools.CreateDirectories(Folder_1_);
                                             //Icoon pour first
-                                            if (Fichiers.Exists(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + firstChar.Replace("''","'").ToUpper() + ".png"))
+                                            if (Fichiers.Exists(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + firstChar.Replace("''","'").ToUpper() + ".png"))
                                             {
-                                                Fichiers.CopyIfNew(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + firstChar.Replace("''","'").ToUpper() + ".png", Folder_1_ + @"\" + "letter.png");
+                                                Fichiers.CopyIfNew(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + firstChar.Replace("''","'").ToUpper() + ".png", Folder_1_ + @"\" + "letter.png");
                                             }
                                             else
                                             {
                                                 Image imgLetter = Dessin.MakeImageTextInfo(firstChar.Replace("''","'").ToUpper(), Templates.ScreenFilms.LettersFindFilm);
-                                                imgLetter.Save(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + firstChar.Replace("''","'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                                                imgLetter.Save(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + firstChar.Replace("''","'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
                                                 imgLetter.DisposeAndNull();
-                                                Fichiers.CopyIfNew(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + firstChar.Replace("''","'").ToUpper() + ".png", Folder_1_ + @"\" + "letter.png");
+                                                Fichiers.CopyIfNew(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + firstChar.Replace("''","'").ToUpper() + ".png", Folder_1_ + @"\" + "letter.png");
                                             }
                                         }
                                         if (cutName.Length > 1)
@@ -1432,16 +1426,16 @@ namespace MyDuneVideo
                                             Folder_2_ = RootFolderToExportFindFilms + @"\" + firstChar + "_.Dir".Replace("''", "'") + @"\" + twoFirstChar + "_.Dir".Replace("''", "'");
                                             Tools.CreateDirectories(Folder_2_);
                                             //Icoon pour second
-                                            if (Fichiers.Exists(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png"))
+                                            if (Fichiers.Exists(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png"))
                                             {
-                                                Fichiers.CopyIfNew(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_2_ + @"\" + "letter.png");
+                                                Fichiers.CopyIfNew(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_2_ + @"\" + "letter.png");
                                             }
                                             else
                                             {
                                                 Image imgLetter = Dessin.MakeImageTextInfo(twoFirstChar.Replace("''", "'").ToUpper(), Templates.ScreenFilms.LettersFindFilm);
-                                                imgLetter.Save(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                                                imgLetter.Save(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
                                                 imgLetter.DisposeAndNull();
-                                                Fichiers.CopyIfNew(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_2_ + @"\" + "letter.png");
+                                                Fichiers.CopyIfNew(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_2_ + @"\" + "letter.png");
                                             }
                                         }
                                         if (cutName.Length > 2)
@@ -1450,16 +1444,16 @@ namespace MyDuneVideo
                                             Folder_3_ = RootFolderToExportFindFilms + @"\" + firstChar + "_.Dir".Replace("''", "'") + @"\" + twoFirstChar + "_.Dir".Replace("''", "'") + @"\" + threeFirstChar + "_.Dir".Replace("''", "'");
                                             Tools.CreateDirectories(Folder_3_);
                                             //Icoon pour troisième
-                                            if (Fichiers.Exists(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png"))
+                                            if (Fichiers.Exists(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png"))
                                             {
-                                                Fichiers.CopyIfNew(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_3_ + @"\" + "letter.png");
+                                                Fichiers.CopyIfNew(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_3_ + @"\" + "letter.png");
                                             }
                                             else
                                             {
                                                 Image imgLetter = Dessin.MakeImageTextInfo(threeFirstChar.Replace("''", "'").ToUpper(), Templates.ScreenFilms.LettersFindFilm);
-                                                imgLetter.Save(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                                                imgLetter.Save(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
                                                 imgLetter.DisposeAndNull();
-                                                Fichiers.CopyIfNew(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_3_ + @"\" + "letter.png");
+                                                Fichiers.CopyIfNew(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_3_ + @"\" + "letter.png");
                                             }
                                         }
 
@@ -1698,9 +1692,9 @@ namespace MyDuneVideo
             if (Scanne.FenetreInfo.CancelRequette == true) { return; }
             
             //Variable
-            bool ShowAllThumbnails = Configs.Init.ExportOptions.GetAttributeValue("ShowAllThumbnails") == "True";
+            bool ShowAllThumbnails = Init.ExportOptions.GetAttributeValue("ShowAllThumbnails") == "True";
 
-            string FolderToExport = Configs.Init.ExportOptions.Value + @"\Series.Dir";
+            string FolderToExport = Init.ExportOptions.Value + @"\Series.Dir";
             string FolderToExportImages = FolderToExport + @"\Images.file";
             string FolderToExportSeries = FolderToExport + @"\Series.file";
             string FolderToExportGenres = FolderToExport + @"\Genres.file";
@@ -1757,7 +1751,7 @@ namespace MyDuneVideo
 
                 //Series
                 Scanne.FenetreInfo.progressBarInfo1Value = 0;
-                DuneFolder.Item DuneFile=null;
+                DuneFolder.Item DuneFile=default;
                 for ( int i = 0 ; i < ShowExist0.Count ; i++ )
                 {
                     Application.DoEvents();
@@ -1800,7 +1794,7 @@ namespace MyDuneVideo
                             // Any other path is treated as a URL and downloaded.
                             if (PathBanner.IndexOf(@"\Import_") > -1)
                             {
-                                bdImage = Dessin.ImageFromFile(Configs.Init.FolderCacheSeriesHD + PathBanner);
+                                bdImage = Dessin.ImageFromFile(Init.FolderCacheSeriesHD + PathBanner);
                             }
                             else
                             {
@@ -1817,7 +1811,7 @@ namespace MyDuneVideo
                     }
                     catch {}
                     
-                    Fichiers.CopyIfNew(Configs.Init.FolderCacheExportSeries + @"\" + ShowExist0[i].Id.ToString() + @"_MainMenu.jpg", FolderToExport + @"\" + ShowExist0[i].Id.ToString() + @"_MainMenu.jpg");
+                    Fichiers.CopyIfNew(Init.FolderCacheExportSeries + @"\" + ShowExist0[i].Id.ToString() + @"_MainMenu.jpg", FolderToExport + @"\" + ShowExist0[i].Id.ToString() + @"_MainMenu.jpg");
                     DuneFile = new DuneFolder.Item(ShowExist0[i].Id.ToString() + @"_MainMenu.jpg");
                     // An Id of -1 marks the search entry, which opens FindSerie.file instead of a
                     // show folder.
@@ -1838,15 +1832,15 @@ namespace MyDuneVideo
                         Tools.CreateDirectories(FolderToExportSeries + @"\" + ShowExist0[i].Id.ToString());
                         
                         //Les icons
-                        string ficBase=Configs.Init.FolderCacheExportSeries + @"\" + ShowExist0[i].Id.ToString() + "_Base.jpg";
-                        string ficOverview=Configs.Init.FolderCacheExportSeries + @"\" + ShowExist0[i].Id.ToString() + "_Overview.png";
-                        string ficActors=Configs.Init.FolderCacheExportSeries + @"\" + ShowExist0[i].Id.ToString() + "_Actors.png";
+                        string ficBase=Init.FolderCacheExportSeries + @"\" + ShowExist0[i].Id.ToString() + "_Base.jpg";
+                        string ficOverview=Init.FolderCacheExportSeries + @"\" + ShowExist0[i].Id.ToString() + "_Overview.png";
+                        string ficActors=Init.FolderCacheExportSeries + @"\" + ShowExist0[i].Id.ToString() + "_Actors.png";
 
                         string _ficBase=FolderToExportImages + @"\" + ShowExist0[i].Id.ToString() + "_Base.jpg";
                         string _ficOverview = FolderToExportImages + @"\" + ShowExist0[i].Id.ToString() + "_Overview.png";
                         string _ficActors = FolderToExportImages + @"\" + ShowExist0[i].Id.ToString() + "_Actors.png";
 
-                        string ficPoster=Configs.Init.FolderCacheExportSeries + @"\" + ShowExist0[i].Id.ToString() + "_Poster.png";
+                        string ficPoster=Init.FolderCacheExportSeries + @"\" + ShowExist0[i].Id.ToString() + "_Poster.png";
                         string _ficPoster = FolderToExportImages + @"\" + ShowExist0[i].Id.ToString() + "_Poster.png";
                          
                         //Utile une fois de plus pour la gestion du poster avec Crop si l'http basique est utilisé
@@ -1901,8 +1895,8 @@ namespace MyDuneVideo
                                                 //Download
                                                 bool DownloadedActor_ = false;
                                                 Image imageActor = Dessin.ImageFromFile(TVTools.DownloadImageSerie(ShowExist0[i].ActorsInfos[j].Id, new Uri(ShowExist0[i].ActorsInfos[j].Image), TVTools.TypeImageSerie.Actor, out DownloadedActor_));
-                                                imageActor.Save(Configs.Init.FolderCachePeopleHD + @"\Import_" + ShowExist0[i].Id.ToString() + "_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
-                                                imageActor.Save(Configs.Init.FolderCachePeopleSD + @"\Import_" + ShowExist0[i].Id.ToString() + "_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                                                imageActor.Save(Init.FolderCachePeopleHD + @"\Import_" + ShowExist0[i].Id.ToString() + "_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                                                imageActor.Save(Init.FolderCachePeopleSD + @"\Import_" + ShowExist0[i].Id.ToString() + "_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
                                                 imageActor.DisposeAndNull();
                                                 imageActor = null;
 
@@ -1919,8 +1913,8 @@ namespace MyDuneVideo
                                                 //Download
                                                 bool DownloadedActor_ = false;
                                                 Image imageActor = Dessin.ImageFromFile(TVTools.DownloadImageSerie(ShowExist0[i].ActorsInfos[j].Id, new Uri(ShowExist0[i].ActorsInfos[j].Image), TVTools.TypeImageSerie.Actor, out DownloadedActor_));
-                                                imageActor.Save(Configs.Init.FolderCachePeopleHD + @"\Import_" + ShowExist0[i].Id.ToString() + "_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
-                                                imageActor.Save(Configs.Init.FolderCachePeopleSD + @"\Import_" + ShowExist0[i].Id.ToString() + "_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                                                imageActor.Save(Init.FolderCachePeopleHD + @"\Import_" + ShowExist0[i].Id.ToString() + "_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                                                imageActor.Save(Init.FolderCachePeopleSD + @"\Import_" + ShowExist0[i].Id.ToString() + "_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
                                                 imageActor.DisposeAndNull();
                                                 imageActor = null;
 
@@ -1942,7 +1936,7 @@ namespace MyDuneVideo
                                         }
                                         else
                                         {
-                                            ShowExist0[i].ActorsInfos[j].Image = Configs.Init.OptionsTMDb.Value + Configs.Init.OptionsTMDb.GetAttributeValue("URLHD_Profile") + personTMDB.Person.ProfilePath;
+                                            ShowExist0[i].ActorsInfos[j].Image = Init.OptionsTMDb.Value + Init.OptionsTMDb.GetAttributeValue("URLHD_Profile") + personTMDB.Person.ProfilePath;
                                         }
                                         ShowExist0[i].LastEdit = DateTime.Now;
                                         BaseDeDonnees.ShowXML_Update(ShowExist0[i]);
@@ -2023,7 +2017,7 @@ namespace MyDuneVideo
                         folderSeriesPerson._paint_scrollbar = @"yes";
                         folderSeriesPerson.PathToSave = FolderSeriesPersondDSeriesFormat;
 
-                        string FicSeriePersonPicture = Configs.Init.FolderCacheExportPeopleFilms + @"\Serie_" + ShowExist0[i].Id.ToString() + @"_Person_Screen.jpg";
+                        string FicSeriePersonPicture = Init.FolderCacheExportPeopleFilms + @"\Serie_" + ShowExist0[i].Id.ToString() + @"_Person_Screen.jpg";
                         string _FicSeriePersonPicture = FolderSeriesPersondDSeriesFormat + @"\Serie_" + ShowExist0[i].Id.ToString() + @"_Person_Screen.jpg";
                         Fichiers.CopyIfNew(FicSeriePersonPicture, _FicSeriePersonPicture);
 
@@ -2032,7 +2026,7 @@ namespace MyDuneVideo
                         if (ShowExist0[i].ActorsInfos.Count > 0)
                         {
                             string tstAllActor = @"Serie_" + ShowExist0[i].Id.ToString() + @"_Actor_*.png";
-                            DirectoryInfo di = new DirectoryInfo(Configs.Init.FolderCacheExportPeopleFilms);
+                            DirectoryInfo di = new DirectoryInfo(Init.FolderCacheExportPeopleFilms);
                             if (di.GetFiles(tstAllActor, SearchOption.TopDirectoryOnly).Length == 0)
                             {
                                 Dessin.Series_MakeScreenSeriesPersonsInSerie(ShowExist0[i]);
@@ -2040,8 +2034,8 @@ namespace MyDuneVideo
 
                             for (int j = 0; j < ShowExist0[i].ActorsInfos.Count; j++)
                             {
-                                string ficPerson = Configs.Init.FolderCacheExportPeopleFilms + @"\Serie_" + ShowExist0[i].Id.ToString() + @"_Actor_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + @"_Selected.png";
-                                string ficPersonSel = Configs.Init.FolderCacheExportPeopleFilms + @"\Serie_" + ShowExist0[i].Id.ToString() + @"_Actor_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + ".png";
+                                string ficPerson = Init.FolderCacheExportPeopleFilms + @"\Serie_" + ShowExist0[i].Id.ToString() + @"_Actor_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + @"_Selected.png";
+                                string ficPersonSel = Init.FolderCacheExportPeopleFilms + @"\Serie_" + ShowExist0[i].Id.ToString() + @"_Actor_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + ".png";
 
                                 string ficPerson_ = FolderSeriesPersondDSeriesFormat + @"\Serie_" + ShowExist0[i].Id.ToString() + @"_Actor_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + @"_Selected.png";
                                 string ficPersonSel_ = FolderSeriesPersondDSeriesFormat + @"\Serie_" + ShowExist0[i].Id.ToString() + @"_Actor_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + ".png";
@@ -2092,7 +2086,7 @@ namespace MyDuneVideo
                             {
                                 //Images des saisons... Web + Maison
                                 SeasonXML TmdbImage = TVTools.Season_Find_InfoSeason(ShowExist0[i].Id, ii);
-                                string ficSeasonBase=Configs.Init.FolderCacheExportSeries + @"\" + ShowExist0[i].Id.ToString() + "_Season_" + ii.ToString() + ".jpg";
+                                string ficSeasonBase=Init.FolderCacheExportSeries + @"\" + ShowExist0[i].Id.ToString() + "_Season_" + ii.ToString() + ".jpg";
                                 string _ficSeasonBase = FolderToExportImages + @"\" + ShowExist0[i].Id.ToString() + "_Season_" + ii.ToString() + ".jpg";
                                 
                                 bool RecreateImageSeason=true;
@@ -2123,7 +2117,7 @@ namespace MyDuneVideo
                                     Image imgCacheBase=Dessin.Series_MakeScreenSeason(TmdbImage);
                                     imgCacheBase.Save(ficSeasonBase, System.Drawing.Imaging.ImageFormat.Jpeg);
                                     imgCacheBase.DisposeAndNull(); imgCacheBase = null;
-                                    string FicBaseCache = Configs.Init.FolderCacheExportSeries + @"\" + ShowExist0[i].Id.ToString() + "_S" + ii.ToString("00") + "_BaseEpisode.jpg";
+                                    string FicBaseCache = Init.FolderCacheExportSeries + @"\" + ShowExist0[i].Id.ToString() + "_S" + ii.ToString("00") + "_BaseEpisode.jpg";
                                     try
                                     {
                                         if (Fichiers.Exists(FicBaseCache))
@@ -2143,8 +2137,8 @@ namespace MyDuneVideo
                         folderSSSeasons.Save();
                         
                         //Episodes /screen... en search pour la progression
-                        bool PlayEpisodesFollowing = Configs.Init.SeriesOptions.GetAttributeValue("PlayEpisodesFollowing") == "True";
-                        bool ShowOverviewBeforePlayNextEpisode = Configs.Init.SeriesOptions.GetAttributeValue("ShowOverviewBeforePlayNextEpisode") == "True";
+                        bool PlayEpisodesFollowing = Init.SeriesOptions.GetAttributeValue("PlayEpisodesFollowing") == "True";
+                        bool ShowOverviewBeforePlayNextEpisode = Init.SeriesOptions.GetAttributeValue("ShowOverviewBeforePlayNextEpisode") == "True";
 
                         // This loop starts at 0, so files in season 0 also get a season folder.
                         for ( int j = 0 ; j < Count + 1 ; j++ )
@@ -2171,8 +2165,8 @@ namespace MyDuneVideo
                                     EpisodeXML episodeSeries = BaseDeDonnees.Episode_Find(files[k].ShowId, files[k].SeasonNumber, files[k].EpisodeNumber);
                                     if (episodeSeries!=null)
                                     {
-                                        string ficSeasonEpisode=Configs.Init.FolderCacheExportSeries + @"\" + files[k].ShowId.ToString() + "_S" + files[k].SeasonNumber.ToString("00") + "E" + files[k].EpisodeNumber.ToString("00") + ".jpg";
-                                        string ficBaseEpisode=Configs.Init.FolderCacheExportSeries + @"\" + files[k].ShowId.ToString() + "_S" + files[k].SeasonNumber.ToString("00") + "_BaseEpisode.jpg";
+                                        string ficSeasonEpisode=Init.FolderCacheExportSeries + @"\" + files[k].ShowId.ToString() + "_S" + files[k].SeasonNumber.ToString("00") + "E" + files[k].EpisodeNumber.ToString("00") + ".jpg";
+                                        string ficBaseEpisode=Init.FolderCacheExportSeries + @"\" + files[k].ShowId.ToString() + "_S" + files[k].SeasonNumber.ToString("00") + "_BaseEpisode.jpg";
                                         string _ficSeasonEpisode=FolderToExportImages + @"\" + files[k].ShowId.ToString() + "_S" + files[k].SeasonNumber.ToString("00") + "E" + files[k].EpisodeNumber.ToString("00") + ".jpg";
 
 
@@ -2209,7 +2203,7 @@ namespace MyDuneVideo
                                         {
                                             if (ShowAllThumbnails == true)
                                             {
-                                                Scanne.FenetreInfo.pictureBoxInfoBackgroundImage = new Bitmap(Dessin.ImageFromFile(Configs.Init.FolderCacheSeriesSD + episodeSeries.EpisodeImage));
+                                                Scanne.FenetreInfo.pictureBoxInfoBackgroundImage = new Bitmap(Dessin.ImageFromFile(Init.FolderCacheSeriesSD + episodeSeries.EpisodeImage));
                                             }
                                             else if (episodeSeries.EpisodeImage != "" && episodeSeries.EpisodeImage != "http://thetvdb.com/banners/")
                                             {
@@ -2297,14 +2291,14 @@ namespace MyDuneVideo
                                                 int tmpTime = 10;
                                                 try
                                                 {
-                                                    tmpTime = int.Parse(Configs.Init.SeriesOptions.GetAttributeValue("DurationShowOverviewBeforePlayNextEpisode"));
+                                                    tmpTime = int.Parse(Init.SeriesOptions.GetAttributeValue("DurationShowOverviewBeforePlayNextEpisode"));
                                                 }
                                                 catch
                                                 {
                                                     tmpTime = 10;
                                                 }
                                             
-                                                ToolsVideo.MakeVideoFormImage(ficSeasonEpisode, Configs.Init.FolderCacheExportSeries, tmpTime, "");
+                                                ToolsVideo.MakeVideoFormImage(ficSeasonEpisode, Init.FolderCacheExportSeries, tmpTime, "");
                                             }
 
                                             BaseDeDonnees.Episode_Update(episodeSeries);
@@ -2335,23 +2329,23 @@ namespace MyDuneVideo
                                                 //Voir si on ajoute l'overview en vidéo
                                                 if (ShowOverviewBeforePlayNextEpisode==true && kk>k)
                                                 {
-                                                    string OverviewFic=Configs.Init.FolderCacheExportSeries + @"\" + files[kk].ShowId.ToString() + "_S" + files[kk].SeasonNumber.ToString("00") + "E" + files[kk].EpisodeNumber.ToString("00") + ".jpg";
+                                                    string OverviewFic=Init.FolderCacheExportSeries + @"\" + files[kk].ShowId.ToString() + "_S" + files[kk].SeasonNumber.ToString("00") + "E" + files[kk].EpisodeNumber.ToString("00") + ".jpg";
                                                     if (Fichiers.Exists(OverviewFic))
                                                     {
                                                         //Vidéo overview
-                                                        string OverviewFicVideo = Configs.Init.FolderCacheExportSeries + @"\" + Path.GetFileNameWithoutExtension(OverviewFic) + "_Overview_Video.mp4";
+                                                        string OverviewFicVideo = Init.FolderCacheExportSeries + @"\" + Path.GetFileNameWithoutExtension(OverviewFic) + "_Overview_Video.mp4";
                                                         if (Fichiers.Exists(OverviewFicVideo)==false)
                                                         {
                                                             int tmpTime = 10;
                                                             try
                                                             {
-                                                                tmpTime = int.Parse(Configs.Init.SeriesOptions.GetAttributeValue("DurationShowOverviewBeforePlayNextEpisode"));
+                                                                tmpTime = int.Parse(Init.SeriesOptions.GetAttributeValue("DurationShowOverviewBeforePlayNextEpisode"));
                                                             }
                                                             catch {
                                                                 tmpTime = 10;
                                                             }
 
-                                                            ToolsVideo.MakeVideoFormImage(OverviewFic, Configs.Init.FolderCacheExportSeries, tmpTime, ": " + Dico.Trad("Season") + " " + files[kk].SeasonNumber.ToString() + " " + Dico.Trad("Episode") + " " + files[kk].EpisodeNumber.ToString());
+                                                            ToolsVideo.MakeVideoFormImage(OverviewFic, Init.FolderCacheExportSeries, tmpTime, ": " + Dico.Trad("Season") + " " + files[kk].SeasonNumber.ToString() + " " + Dico.Trad("Episode") + " " + files[kk].EpisodeNumber.ToString());
                                                         }
 
                                                         if (Fichiers.Exists(OverviewFicVideo))
@@ -2464,7 +2458,7 @@ namespace MyDuneVideo
             if (Scanne.FenetreInfo.CancelRequette == true) { return; }
                   
             //Créer le menu principal
-            string RootFolderToExportSeries = Configs.Init.ExportOptions.Value + @"\Series.Dir";
+            string RootFolderToExportSeries = Init.ExportOptions.Value + @"\Series.Dir";
             string RootFolderToExportSeriesBase = RootFolderToExportSeries + @"\FindSerie.file";
             
             Tools.CreateDirectories(RootFolderToExportSeries);
@@ -2472,8 +2466,8 @@ namespace MyDuneVideo
 
             //Série suivant alphabet
             string tEtape = Dico.Trad("Finding series with the title, starting by:");
-            bool bExpAdultFilm = Configs.Init.ExportOptions.GetAttributeValue("ExportAdultFilms") == "True";
-            bool ShowAllThumbnails = Configs.Init.ExportOptions.GetAttributeValue("ShowAllThumbnails") == "True";
+            bool bExpAdultFilm = Init.ExportOptions.GetAttributeValue("ExportAdultFilms") == "True";
+            bool ShowAllThumbnails = Init.ExportOptions.GetAttributeValue("ShowAllThumbnails") == "True";
 
             DuneFolder MenuFind = new DuneFolder(Templates.LesMenu.FilmsFindFilms.area);
             MenuFind._background_path = Templates.LesMenu.FilmsFindFilms.Wallpaper;
@@ -2553,11 +2547,11 @@ namespace MyDuneVideo
                             Scanne.FenetreInfo.labelInfo1Text = tEtape + " " + L0.Replace("''", "'").ToUpper();
 
                             //Affichage...
-                            if (Fichiers.Exists(Configs.Init.FolderCacheExportSeries + @"\" + ShowExistLetter[iFilm].Id.ToString() + "_Poster.png"))
+                            if (Fichiers.Exists(Init.FolderCacheExportSeries + @"\" + ShowExistLetter[iFilm].Id.ToString() + "_Poster.png"))
                             {
                                 if (ShowAllThumbnails == true)
                                 {
-                                    Scanne.FenetreInfo.pictureBoxInfoBackgroundImage = new Bitmap(Dessin.ImageFromFile(Configs.Init.FolderCacheExportSeries + @"\" + ShowExistLetter[iFilm].Id.ToString() + "_Poster.png"));
+                                    Scanne.FenetreInfo.pictureBoxInfoBackgroundImage = new Bitmap(Dessin.ImageFromFile(Init.FolderCacheExportSeries + @"\" + ShowExistLetter[iFilm].Id.ToString() + "_Poster.png"));
                                 }
                             }
 
@@ -2577,16 +2571,16 @@ namespace MyDuneVideo
                                 Folder_1_ = RootFolderToExportSeriesBase + @"\" + firstChar + "_.Dir".Replace("''", "'");
                                 Tools.CreateDirectories(Folder_1_);
                                 //Icoon pour first
-                                if (Fichiers.Exists(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + firstChar.Replace("''", "'").ToUpper() + ".png"))
+                                if (Fichiers.Exists(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + firstChar.Replace("''", "'").ToUpper() + ".png"))
                                 {
-                                    Fichiers.CopyIfNew(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + firstChar.Replace("''", "'").ToUpper() + ".png", Folder_1_ + @"\" + "letter.png");
+                                    Fichiers.CopyIfNew(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + firstChar.Replace("''", "'").ToUpper() + ".png", Folder_1_ + @"\" + "letter.png");
                                 }
                                 else
                                 {
                                     Image imgLetter = Dessin.MakeImageTextInfo(firstChar.Replace("''", "'").ToUpper(), Templates.ScreenFilms.LettersFindFilm);
-                                    imgLetter.Save(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + firstChar.Replace("''", "'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                                    imgLetter.Save(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + firstChar.Replace("''", "'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
                                     imgLetter.DisposeAndNull();
-                                    Fichiers.CopyIfNew(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + firstChar.Replace("''", "'").ToUpper() + ".png", Folder_1_ + @"\" + "letter.png");
+                                    Fichiers.CopyIfNew(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + firstChar.Replace("''", "'").ToUpper() + ".png", Folder_1_ + @"\" + "letter.png");
                                 }
                             }
                             if (cutName.Length > 1)
@@ -2595,16 +2589,16 @@ namespace MyDuneVideo
                                 Folder_2_ = RootFolderToExportSeriesBase + @"\" + firstChar + "_.Dir".Replace("''", "'") + @"\" + twoFirstChar + "_.Dir".Replace("''", "'");
                                 Tools.CreateDirectories(Folder_2_);
                                 //Icoon pour second
-                                if (Fichiers.Exists(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png"))
+                                if (Fichiers.Exists(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png"))
                                 {
-                                    Fichiers.CopyIfNew(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_2_ + @"\" + "letter.png");
+                                    Fichiers.CopyIfNew(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_2_ + @"\" + "letter.png");
                                 }
                                 else
                                 {
                                     Image imgLetter = Dessin.MakeImageTextInfo(twoFirstChar.Replace("''", "'").ToUpper(), Templates.ScreenFilms.LettersFindFilm);
-                                    imgLetter.Save(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                                    imgLetter.Save(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
                                     imgLetter.DisposeAndNull();
-                                    Fichiers.CopyIfNew(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_2_ + @"\" + "letter.png");
+                                    Fichiers.CopyIfNew(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_2_ + @"\" + "letter.png");
                                 }
                             }
                             if (cutName.Length > 2)
@@ -2613,16 +2607,16 @@ namespace MyDuneVideo
                                 Folder_3_ = RootFolderToExportSeriesBase + @"\" + firstChar + "_.Dir".Replace("''", "'") + @"\" + twoFirstChar + "_.Dir".Replace("''", "'") + @"\" + threeFirstChar + "_.Dir".Replace("''", "'");
                                 Tools.CreateDirectories(Folder_3_);
                                 //Icoon pour troisième
-                                if (Fichiers.Exists(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png"))
+                                if (Fichiers.Exists(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png"))
                                 {
-                                    Fichiers.CopyIfNew(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_3_ + @"\" + "letter.png");
+                                    Fichiers.CopyIfNew(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_3_ + @"\" + "letter.png");
                                 }
                                 else
                                 {
                                     Image imgLetter = Dessin.MakeImageTextInfo(threeFirstChar.Replace("''", "'").ToUpper(), Templates.ScreenFilms.LettersFindFilm);
-                                    imgLetter.Save(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                                    imgLetter.Save(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
                                     imgLetter.DisposeAndNull();
-                                    Fichiers.CopyIfNew(Configs.Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_3_ + @"\" + "letter.png");
+                                    Fichiers.CopyIfNew(Init.FolderCacheExportFilms + "\\" + "LettersFindFilm_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_3_ + @"\" + "letter.png");
                                 }
                             }
 
@@ -2872,10 +2866,10 @@ namespace MyDuneVideo
                 catch { }
 
                 //Créer une ref
-                string FolderPersons = Configs.Init.ExportOptions.Value + @"\Films.Dir\Persons.file";
+                string FolderPersons = Init.ExportOptions.Value + @"\Films.Dir\Persons.file";
                 Tools.CreateDirectories(FolderPersons);
 
-                string FolderPersonId = Configs.Init.ExportOptions.Value + @"\Films.Dir\Persons.file\" + idPerson.ToString();
+                string FolderPersonId = Init.ExportOptions.Value + @"\Films.Dir\Persons.file\" + idPerson.ToString();
                 Tools.CreateDirectories(FolderPersonId);
 
                 //Chargement infos person
@@ -2893,7 +2887,7 @@ namespace MyDuneVideo
                 if (personTMDB.Person == null) return ReturnPath;
 
                 //Les photos
-                if (Fichiers.Exists(Configs.Init.FolderCacheExportPeopleFilms + @"\Person_" + (idPerson).ToString() + ".jpg"))
+                if (Fichiers.Exists(Init.FolderCacheExportPeopleFilms + @"\Person_" + (idPerson).ToString() + ".jpg"))
                 {	
                     //Chemin
                     ReturnPath = "../../../Persons.file/" + idPerson.ToString();
@@ -2905,14 +2899,14 @@ namespace MyDuneVideo
                     }
 
                     //Copy fichier base
-                    Fichiers.CopyIfNew(Configs.Init.FolderCacheExportPeopleFilms + @"\Person_" + (idPerson).ToString() + ".jpg",	FolderPersonId 	 +  @"\Person_" + (idPerson).ToString() + ".jpg");
+                    Fichiers.CopyIfNew(Init.FolderCacheExportPeopleFilms + @"\Person_" + (idPerson).ToString() + ".jpg",	FolderPersonId 	 +  @"\Person_" + (idPerson).ToString() + ".jpg");
                     DuneFolder folderPersons = new DuneFolder(Templates.ScreenPerson.Area);
                     folderPersons._background_path = @"Person_" + (idPerson).ToString() + ".jpg";
 
                     #region Generic Infos
                     
                     //Menu home
-                    DuneFolder.Item itemSerie = null;
+                    DuneFolder.Item itemSerie = default;
                     try
                     {
                         if (personTMDB.Person.Homepage != null && personTMDB.Person.Homepage != "")
@@ -3012,7 +3006,7 @@ namespace MyDuneVideo
                                                                 // A film is listed only when its icon is in the
                                                                 // cache, that is, after the film export has drawn
                                                                 // it.
-                                                                if (Fichiers.Exists(Configs.Init.FolderCacheExportFilms + @"\Icon_" + FindThis[jj].Id.ToString() + @"_" + FindThis[jj].Id_Index.ToString() + ".png"))
+                                                                if (Fichiers.Exists(Init.FolderCacheExportFilms + @"\Icon_" + FindThis[jj].Id.ToString() + @"_" + FindThis[jj].Id_Index.ToString() + ".png"))
                                                                 {
                                                                     //Append File Infos
                                                                     itemSerie = new DuneFolder.Item(@"../../Films/Icon_" + FindThis[jj].Id.ToString() + @"_" + FindThis[jj].Id_Index.ToString() + ".png");
@@ -3040,7 +3034,7 @@ namespace MyDuneVideo
                     //Il faut que le job ne soit pas nul.
                     try
                     {
-                        if (Configs.Init.ExportOptions.GetAttributeValue("DontCareCrews") != "True" && personTMDB.Person.Credits != null)
+                        if (Init.ExportOptions.GetAttributeValue("DontCareCrews") != "True" && personTMDB.Person.Credits != null)
                         {
                             for (int j = 0; j < personTMDB.Person.Credits.Crew.Count; j++)
                             {
@@ -3091,7 +3085,7 @@ namespace MyDuneVideo
                                                             }
                                                             if (fileCD1Exist == false)
                                                             {
-                                                                if (Fichiers.Exists(Configs.Init.FolderCacheExportFilms + @"\Icon_" + FindThis[jj].Id.ToString() + @"_" + FindThis[jj].Id_Index.ToString() + ".png"))
+                                                                if (Fichiers.Exists(Init.FolderCacheExportFilms + @"\Icon_" + FindThis[jj].Id.ToString() + @"_" + FindThis[jj].Id_Index.ToString() + ".png"))
                                                                 {
                                                                     //Append file infos
                                                                     itemSerie = new DuneFolder.Item(@"../../Films/Icon_" + FindThis[jj].Id.ToString() + @"_" + FindThis[jj].Id_Index.ToString() + ".png");
@@ -3116,7 +3110,7 @@ namespace MyDuneVideo
                     catch {}
 					
                     //RECHERCHE DANS LES SERIES
-                    String PathDir = Configs.Init.ExportOptions.Value + @"\Series.Dir";
+                    String PathDir = Init.ExportOptions.Value + @"\Series.Dir";
                     String FolderToExportImages = PathDir + @"\Images.file";
 					
                     ShowXML[] FindShows = BaseDeDonnees.ShowXML_WithActorId(idPerson);
@@ -3132,7 +3126,7 @@ namespace MyDuneVideo
                                 if (IsExportableByPath(TVTools.ExistFileForThisShow(FindShows[j].Id)))
                                 {
                                     //Fiche poster
-                                    string ficPoster = Configs.Init.FolderCacheExportSeries + @"\" + FindShows[j].Id.ToString() + "_Poster.png";
+                                    string ficPoster = Init.FolderCacheExportSeries + @"\" + FindShows[j].Id.ToString() + "_Poster.png";
                                     string _ficPoster = FolderToExportImages + @"\" + FindShows[j].Id.ToString() + "_Poster.png";
 
                                     //Utile une fois de plus pour la gestion du poster avec Crop si l'http basique est utilisé
@@ -3181,7 +3175,7 @@ namespace MyDuneVideo
                                 if (IsExportableByPath(TVTools.ExistFileForThisEpisode(episodes[j])))
                                 {
                                     //Fiche poster
-                                    string ficPoster = Configs.Init.FolderCacheExportSeries + @"\" + episodes[j].ShowId.ToString() + "_Poster.png";
+                                    string ficPoster = Init.FolderCacheExportSeries + @"\" + episodes[j].ShowId.ToString() + "_Poster.png";
                                     string _ficPoster = FolderToExportImages + @"\" + episodes[j].ShowId.ToString() + "_Poster.png";
                                     ShowXML ssChoisie = BaseDeDonnees.Show_Find(episodes[j].ShowId);
 
@@ -3237,13 +3231,13 @@ namespace MyDuneVideo
         {
             //Variables
             bool MediaTrouvable = false;
-            bool bExpAdultFilm = Configs.Init.ExportOptions.GetAttributeValue("ExportAdultFilms") == "True";
-            bool bExpOnlyPicture = Configs.Init.ExportOptions.GetAttributeValue("ExportOnlyPersonPicture") == "True";
-            bool ShowAllThumbnails = Configs.Init.ExportOptions.GetAttributeValue("ShowAllThumbnails") == "True";
+            bool bExpAdultFilm = Init.ExportOptions.GetAttributeValue("ExportAdultFilms") == "True";
+            bool bExpOnlyPicture = Init.ExportOptions.GetAttributeValue("ExportOnlyPersonPicture") == "True";
+            bool ShowAllThumbnails = Init.ExportOptions.GetAttributeValue("ShowAllThumbnails") == "True";
 			
             //Répertoire 
-            string RootFolderToExportFindPersonsInFilms = Configs.Init.ExportOptions.Value + @"\Films.Dir\FindPersons";
-            string FolderToExport = Configs.Init.ExportOptions.Value + @"\Films.Dir\Persons.file";
+            string RootFolderToExportFindPersonsInFilms = Init.ExportOptions.Value + @"\Films.Dir\FindPersons";
+            string FolderToExport = Init.ExportOptions.Value + @"\Films.Dir\Persons.file";
 			
             //Export
             Tools.CreateDirectories(RootFolderToExportFindPersonsInFilms);
@@ -3304,7 +3298,7 @@ namespace MyDuneVideo
                             {
                                 tstMovies = true; 
                             }
-                            if (LetterFilmDone.PathExport != Configs.Init.ExportOptions.Value)
+                            if (LetterFilmDone.PathExport != Init.ExportOptions.Value)
                             {
                                 tstMovies = true;
                             }
@@ -3315,7 +3309,7 @@ namespace MyDuneVideo
                             tstMovies = true; 
                         }
 
-                        if (Configs.Init.ExportOptions.GetAttributeValue("ExportPersonsIncremental") != "True")
+                        if (Init.ExportOptions.GetAttributeValue("ExportPersonsIncremental") != "True")
                         {
                             tstMovies = true; 
                         }
@@ -3361,7 +3355,7 @@ namespace MyDuneVideo
                                         if (LetterDone != null)
                                         {
                                             LetterDone.LastExport = DateTime.Now;
-                                            LetterDone.PathExport = Configs.Init.ExportOptions.Value;
+                                            LetterDone.PathExport = Init.ExportOptions.Value;
                                             BaseDeDonnees.Letter_Update(LetterDone);
                                         }												
                                         CurrentLetterIsWellDone = false;
@@ -3374,7 +3368,7 @@ namespace MyDuneVideo
                                         {
                                             CurrentLetterIsWellDone = true;
                                         }
-                                        if (LetterDone.PathExport != Configs.Init.ExportOptions.Value)
+                                        if (LetterDone.PathExport != Init.ExportOptions.Value)
                                         {
                                             CurrentLetterIsWellDone = true;
                                         }
@@ -3436,7 +3430,7 @@ namespace MyDuneVideo
                                             
                                             //RECHERCHE DANS LES FILMS COMME CREW
                                             //Il faut que le job ne soit pas nul.
-                                            if ( Configs.Init.ExportOptions.GetAttributeValue("DontCareCrews")!="True" && MediaTrouvable == false && PersonsAlpha[i].Person.Credits != null)
+                                            if ( Init.ExportOptions.GetAttributeValue("DontCareCrews")!="True" && MediaTrouvable == false && PersonsAlpha[i].Person.Credits != null)
                                             {
                                                 //Ref nom de film et pour chaque on recupere ou pas le personnage
                                                 for ( int j = 0 ; j < PersonsAlpha[i].Person.Credits.Crew.Count ; j++ )
@@ -3507,7 +3501,7 @@ namespace MyDuneVideo
                                         //Créer fichier fiche
                                         bool MakeCache = false;
 
-                                        string ficBase = Configs.Init.FolderCacheExportPeopleFilms + @"\Person_" + (PersonsAlpha[i].Id).ToString() + ".jpg";
+                                        string ficBase = Init.FolderCacheExportPeopleFilms + @"\Person_" + (PersonsAlpha[i].Id).ToString() + ".jpg";
                                         // The cache is rebuilt when the person was edited after
                                         // the page image was written, or the image is older than
                                         // the template.
@@ -3533,7 +3527,7 @@ namespace MyDuneVideo
                                             MakeCache = true;
                                         }
 
-                                        if (Configs.Init.ExportOptions.GetAttributeValue("ExportPersonsIncremental") != "True")
+                                        if (Init.ExportOptions.GetAttributeValue("ExportPersonsIncremental") != "True")
                                         {
                                             CurrentLetterIsWellDone = true;
                                         }
@@ -3546,17 +3540,17 @@ namespace MyDuneVideo
 
                                         Image imgPhotos;
                                         Image imgPhotosSec;
-                                        if (PersonsAlpha[i].Person.ProfilePath != null && Fichiers.Exists(Configs.Init.FolderCacheExportPeopleFilms + @"\Person_Image_" + (PersonsAlpha[i].Id).ToString() + ".png"))
+                                        if (PersonsAlpha[i].Person.ProfilePath != null && Fichiers.Exists(Init.FolderCacheExportPeopleFilms + @"\Person_Image_" + (PersonsAlpha[i].Id).ToString() + ".png"))
                                         {
                                             if (ShowAllThumbnails == true && MakeCache == false)
                                             {
-                                                imgPhotos = Dessin.ImageFromFile(Configs.Init.FolderCacheExportPeopleFilms + @"\Person_Image_" + (PersonsAlpha[i].Id).ToString() + ".png");
+                                                imgPhotos = Dessin.ImageFromFile(Init.FolderCacheExportPeopleFilms + @"\Person_Image_" + (PersonsAlpha[i].Id).ToString() + ".png");
                                                 Scanne.FenetreInfo.pictureBoxInfoBackgroundImage = new Bitmap(imgPhotos);
                                                 imgPhotos.DisposeAndNull();imgPhotos=null;
                                             }
                                             else if (MakeCache == true)
                                             {
-                                                imgPhotosSec = Dessin.ImageFromFile(Configs.Init.FolderCacheExportPeopleFilms + @"\Person_Image_" + (PersonsAlpha[i].Id).ToString() + ".png");
+                                                imgPhotosSec = Dessin.ImageFromFile(Init.FolderCacheExportPeopleFilms + @"\Person_Image_" + (PersonsAlpha[i].Id).ToString() + ".png");
                                                 Scanne.FenetreInfo.pictureBoxInfoBackgroundImage = new Bitmap(imgPhotosSec);
                                                 imgPhotosSec.DisposeAndNull(); imgPhotosSec = null;
                                             }
@@ -3572,26 +3566,26 @@ namespace MyDuneVideo
                                             //Transform font on Image
                                             ObsaVik.Photo photoPersonBase = null; 
                                             Image photoPersonImage = null;
-                                            if (Fichiers.Exists(Configs.Init.FolderCacheExportPeopleFilms + @"\Person_Image_" + (PersonsAlpha[i].Person.Id).ToString()+ ".png")==false)
+                                            if (Fichiers.Exists(Init.FolderCacheExportPeopleFilms + @"\Person_Image_" + (PersonsAlpha[i].Person.Id).ToString()+ ".png")==false)
                                             {
                                                 //Image Personne
                                                 Dessin.MakeImagePerson(out photoPersonBase, PersonsAlpha[i].Person.ProfilePath);
-                                                photoPersonBase.Save(Configs.Init.FolderCacheExportPeopleFilms + @"\Person_Image_" + (PersonsAlpha[i].Person.Id).ToString() + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                                                photoPersonBase.Save(Init.FolderCacheExportPeopleFilms + @"\Person_Image_" + (PersonsAlpha[i].Person.Id).ToString() + ".png", System.Drawing.Imaging.ImageFormat.Png);
                                                 
                                                 //Ajout Fonction
                                                 photoPersonImage = Dessin.MakeImageTextInfo(PersonsAlpha[i].Person.Name, Templates.ScreenPerson.Name);
                                                 Bitmap newBitmap = new Bitmap(photoPersonBase.Image);
                                                 photoPersonImage = Dessin.AddImageToAnother(newBitmap, photoPersonImage, photoPersonBase.Image.Width / 2 - photoPersonImage.Width / 2, photoPersonBase.Image.Height / 2 - photoPersonImage.Height / 2, 0, 0);
                                                 //Image Personne
-                                                photoPersonImage.Save(Configs.Init.FolderCacheExportPeopleFilms + @"\Person_Image_Sel_" + (PersonsAlpha[i].Person.Id).ToString()+ ".png", System.Drawing.Imaging.ImageFormat.Png);
+                                                photoPersonImage.Save(Init.FolderCacheExportPeopleFilms + @"\Person_Image_Sel_" + (PersonsAlpha[i].Person.Id).ToString()+ ".png", System.Drawing.Imaging.ImageFormat.Png);
                                                 
                                                 //Libère la mémoire
                                                 newBitmap.DisposeAndNull();
                                                 photoPersonImage.DisposeAndNull(); photoPersonImage = null;
                                                 photoPersonBase.DisposeAndNull(); photoPersonBase = null; 
                                             }
-                                            Fichiers.CopyIfNew(Configs.Init.FolderCacheExportPeopleFilms + @"\Person_Image_" + (PersonsAlpha[i].Person.Id).ToString() + ".png", FolderToExport + @"\" + PersonsAlpha[i].Id.ToString() + @"\Person_Image_" + (PersonsAlpha[i].Person.Id).ToString() + ".png");
-                                            Fichiers.CopyIfNew(Configs.Init.FolderCacheExportPeopleFilms + @"\Person_Image_Sel_" + (PersonsAlpha[i].Person.Id).ToString() + ".png", FolderToExport + @"\" + PersonsAlpha[i].Id.ToString() + @"\Person_Image_Sel_" + (PersonsAlpha[i].Person.Id).ToString() + ".png");
+                                            Fichiers.CopyIfNew(Init.FolderCacheExportPeopleFilms + @"\Person_Image_" + (PersonsAlpha[i].Person.Id).ToString() + ".png", FolderToExport + @"\" + PersonsAlpha[i].Id.ToString() + @"\Person_Image_" + (PersonsAlpha[i].Person.Id).ToString() + ".png");
+                                            Fichiers.CopyIfNew(Init.FolderCacheExportPeopleFilms + @"\Person_Image_Sel_" + (PersonsAlpha[i].Person.Id).ToString() + ".png", FolderToExport + @"\" + PersonsAlpha[i].Id.ToString() + @"\Person_Image_Sel_" + (PersonsAlpha[i].Person.Id).ToString() + ".png");
                                         }
                                         
 
@@ -3611,16 +3605,16 @@ namespace MyDuneVideo
                                             Folder_1_ = folder_1.PathToSave + @"\" + firstChar + "_.Dir".Replace("''", "'");
                                             Tools.CreateDirectories(Folder_1_);
                                             //Icoon pour first
-                                            if (Fichiers.Exists(Configs.Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + firstChar.Replace("''", "'").ToUpper() + ".png"))
+                                            if (Fichiers.Exists(Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + firstChar.Replace("''", "'").ToUpper() + ".png"))
                                             {
-                                                Fichiers.CopyIfNew(Configs.Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + firstChar.Replace("''", "'").ToUpper() + ".png", Folder_1_ + @"\" + "letter.png");
+                                                Fichiers.CopyIfNew(Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + firstChar.Replace("''", "'").ToUpper() + ".png", Folder_1_ + @"\" + "letter.png");
                                             }
                                             else
                                             {
                                                 Image imgLetter = Dessin.MakeImageTextInfo(firstChar.Replace("''", "'").ToUpper(), Templates.ScreenFilms.LettersFindPerson);
-                                                imgLetter.Save(Configs.Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + firstChar.Replace("''", "'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                                                imgLetter.Save(Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + firstChar.Replace("''", "'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
                                                 imgLetter.DisposeAndNull();
-                                                Fichiers.CopyIfNew(Configs.Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + firstChar.Replace("''", "'").ToUpper() + ".png", Folder_1_ + @"\" + "letter.png");
+                                                Fichiers.CopyIfNew(Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + firstChar.Replace("''", "'").ToUpper() + ".png", Folder_1_ + @"\" + "letter.png");
                                             }
                                         }
                                         if (cutName.Length > 1)
@@ -3629,16 +3623,16 @@ namespace MyDuneVideo
                                             Folder_2_ = folder_1.PathToSave + @"\" + firstChar + "_.Dir".Replace("''", "'") + @"\" + twoFirstChar + "_.Dir".Replace("''", "'");
                                             Tools.CreateDirectories(Folder_2_);
                                             //Icoon pour second
-                                            if (Fichiers.Exists(Configs.Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png"))
+                                            if (Fichiers.Exists(Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png"))
                                             {
-                                                Fichiers.CopyIfNew(Configs.Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_2_ + @"\" + "letter.png");
+                                                Fichiers.CopyIfNew(Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_2_ + @"\" + "letter.png");
                                             }
                                             else
                                             {
                                                 Image imgLetter = Dessin.MakeImageTextInfo(twoFirstChar.Replace("''", "'").ToUpper(), Templates.ScreenFilms.LettersFindPerson);
-                                                imgLetter.Save(Configs.Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                                                imgLetter.Save(Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
                                                 imgLetter.DisposeAndNull();
-                                                Fichiers.CopyIfNew(Configs.Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_2_ + @"\" + "letter.png");
+                                                Fichiers.CopyIfNew(Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + twoFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_2_ + @"\" + "letter.png");
                                             }
                                         }
                                         if (cutName.Length > 2)
@@ -3647,16 +3641,16 @@ namespace MyDuneVideo
                                             Folder_3_ = folder_1.PathToSave + @"\" + firstChar + "_.Dir".Replace("''", "'") + @"\" + twoFirstChar + "_.Dir".Replace("''", "'") + @"\" + threeFirstChar + "_.Dir".Replace("''", "'");
                                             Tools.CreateDirectories(Folder_3_);
                                             //Icoon pour troisième
-                                            if (Fichiers.Exists(Configs.Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png"))
+                                            if (Fichiers.Exists(Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png"))
                                             {
-                                                Fichiers.CopyIfNew(Configs.Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_3_ + @"\" + "letter.png");
+                                                Fichiers.CopyIfNew(Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_3_ + @"\" + "letter.png");
                                             }
                                             else
                                             {
                                                 Image imgLetter = Dessin.MakeImageTextInfo(threeFirstChar.Replace("''", "'").ToUpper(), Templates.ScreenFilms.LettersFindPerson);
-                                                imgLetter.Save(Configs.Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
+                                                imgLetter.Save(Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", System.Drawing.Imaging.ImageFormat.Png);
                                                 imgLetter.DisposeAndNull();
-                                                Fichiers.CopyIfNew(Configs.Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_3_ + @"\" + "letter.png");
+                                                Fichiers.CopyIfNew(Init.FolderCacheExportPeopleFilms + "\\" + "LettersFindPersons_" + threeFirstChar.Replace("''", "'").ToUpper() + ".png", Folder_3_ + @"\" + "letter.png");
                                             }
                                         }
 
@@ -3864,7 +3858,7 @@ namespace MyDuneVideo
                                 // The letter record is stamped only when the export was not
                                 // cancelled, so a cancelled letter is redone on the next run.
                                 LetterFilmDone.LastExport=DateTime.Now;
-                                LetterFilmDone.PathExport=Configs.Init.ExportOptions.Value;
+                                LetterFilmDone.PathExport=Init.ExportOptions.Value;
                                 BaseDeDonnees.Letter_Update(LetterFilmDone);
                             }
                         } //Fin if (tstMovies==true)
@@ -3910,7 +3904,7 @@ namespace MyDuneVideo
         private static void ExportFilmsPerso()
         {
             //Variables
-            string RootFolderToExportPersos = Configs.Init.ExportOptions.Value + @"\FilmsPerso.Dir";
+            string RootFolderToExportPersos = Init.ExportOptions.Value + @"\FilmsPerso.Dir";
 
             Chrono chrono = new Chrono();
 
@@ -3926,10 +3920,10 @@ namespace MyDuneVideo
         public static bool IsExportableByPath(string Path)
         {
             bool ReturnValue = false;
-            for (int i = 1; i < int.Parse(Configs.Init.DossiersOptions.Value) + 1; i++)
+            for (int i = 1; i < int.Parse(Init.DossiersOptions.Value) + 1; i++)
             {
-                string PathDossier = Configs.Init.DossiersOptions.GetAttributeValue("Path" + i.ToString());
-                bool IsChecked = Configs.Init.DossiersOptions.GetAttributeValue("Checked" + i.ToString()) == "True";
+                string PathDossier = Init.DossiersOptions.GetAttributeValue("Path" + i.ToString());
+                bool IsChecked = Init.DossiersOptions.GetAttributeValue("Checked" + i.ToString()) == "True";
                 // The first checked folder found inside Path makes the file exportable. Folders
                 // that are not checked are ignored, and an empty Path matches nothing unless a
                 // configured path is empty.

@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using log4net;
-using MyDuneVideo.Classes;
-using MyDuneVideo.Classes.Url;
-using MyDuneVideo.Templates2;
 using Timer = System.Windows.Forms.Timer;
 
 namespace MyDuneVideo

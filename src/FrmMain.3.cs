@@ -3,14 +3,11 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Timers;
 using System.Windows.Forms;
-using CookComputing.XmlRpc;
 using Declarations;
 using Declarations.Events;
 using Declarations.Media;
 using Declarations.Players;
 using Implementation;
-using LibVlcWrapper;
-using MediaInfoDotNet;
 
 using System.Collections.Generic;
 using System.Linq;

@@ -8,28 +8,9 @@ using System.Drawing.Imaging;
 using System.Threading;
 using System.Runtime.InteropServices;
 using Declarations.Events;
-using LibVlc.Wrapper;
-using LibVlc.Wrapper.Structures;
 using ObsaVik;
-using DVDProfiler.Xml;
 using log4net;
-using MyDuneVideo.BlurayDB;
-using MyDuneVideo.Declarations;
-using MyDuneVideo.Declarations.Player;
-using MyDuneVideo.Declarations.Series;
-using MyDuneVideo.Declarations.SQLDataBase;
-using MyDuneVideo.DVDProfilerXML;
-using MyDuneVideo.Implementation;
-using MyDuneVideo.Implementation.Folder;
-using MyDuneVideo.TVDatabase;
-using MyDuneVideo.Implementation.Player;
-using MyDuneVideo.Implementation.Series;
-using MyDuneVideo.Implementation.Video;
-using TMDbLib.Objects.Configuration;
 using TMDbLib.Objects.Movies;
-using TMDbLib.Utilities;
-using TVDBSharp.Models.Objects;
-using Action = TMDbLib.Objects.Movies.Action;
 using Task = System.Threading.Tasks.Task;
 
 namespace MyDuneVideo

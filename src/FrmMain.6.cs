@@ -12,19 +12,13 @@ using System.Web;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Xml.XPath;
-using All_Allocine_Films;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using MyDuneVideo.My;
-using MyDuneVideo.My.Resources;
 using ObsaVik;
-using TMDbLib.Objects.Companies;
-using TMDbLib.Objects.Find;
 using TMDbLib.Objects.General;
 using TMDbLib.Objects.Movies;
 using TMDbLib.Objects.People;
 using TMDbLib.Objects.Search;
-using TMDbLib.Objects.TvShows;
 
 namespace MyDuneVideo
 {

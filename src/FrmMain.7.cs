@@ -1,4 +1,3 @@
-using MyDuneVideo.Implementation;
 using RavSoft.GoogleTranslator;
 using System;
 using System.IO;

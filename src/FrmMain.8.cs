@@ -5,13 +5,11 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using System.Diagnostics;
-using DiscUtils.Edit;
 using log4net;
 using System.Windows.Forms;
 using Implementation;
 using MyDuneVideo;
 using TMDbLib.Objects.Movies;
-using TMDbLib.Objects.Find;
 using System.Threading;
 using TMDbLib.Objects.Search;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -20,7 +18,6 @@ using Declarations;
 using System.IO.Compression;
 using System.Xml.Serialization;
 using this_program = MyDuneVideo.Program;
-using MyDuneVideo.Youtube;
 
 namespace MyDuneVideo
 {

@@ -7,11 +7,8 @@ using System.Windows.Forms;
 using System.Net.NetworkInformation;
 
 using MediaInfoNET;
-using TMDbLib.Objects.Genres;
 using TMDbLib.Client;
 using TMDbLib.Objects.Search;
-using TMDbLib.Objects.TvShows;
-using TMDbLib.Objects.Common;
 using TMDbLib.Objects.General;
 using TMDbLib.Objects.Movies;
 using TMDbLib.Objects.People;

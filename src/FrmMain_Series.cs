@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using Declarations.MediaInfo;
-using MediaInfoWrapper;
 using System.Threading;
 
 using TVDBSharp;
@@ -14,9 +12,7 @@ using TMDbLib.Client;
 using TMDbLib.Objects.Search;
 using TMDbLib.Objects.General;
 using TMDbLib.Objects.Movies;
-using TMDbLib.Objects.TvShows;
 using TMDbLib.Objects.People;
-using TMDbLib.Objects.Changes;
 
 
 namespace MyDuneVideo {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.XPath;
 
-using TMDbLib.Objects.Genres;
 using TMDbLib.Objects.General;
 
 namespace MyDuneVideo

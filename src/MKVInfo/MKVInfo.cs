@@ -1,6 +1,5 @@
 namespace MyDuneVideo.MKVInfo
 {
-	using MyDuneVideo.VideoInfo;
 	using NEbml.Core;
 	using NEbml.MkvTitleEdit.Matroska;
 	using RavSoft.GoogleTranslator;
@@ -64,12 +63,12 @@ namespace MyDuneVideo.MKVInfo
 		/// cannot be opened or parsed, or when any audio track ends without a Format; in that case
 		/// Audios is not assigned.
 		/// </summary>
-		public static MyDuneVideo.VideoInfo.InfoStreams GetInfoMKV(string pathMKV, out bool NeedMediaFile)
+		public static InfoStreams GetInfoMKV(string pathMKV, out bool NeedMediaFile)
 		{
-			MyDuneVideo.VideoInfo.InfoStreams infoS = new MyDuneVideo.VideoInfo.InfoStreams();
-			MyDuneVideo.VideoInfo.InfoStreams.StreamVideo[] SV = new MyDuneVideo.VideoInfo.InfoStreams.StreamVideo[0];
-			MyDuneVideo.VideoInfo.InfoStreams.StreamAudio[] SA = new MyDuneVideo.VideoInfo.InfoStreams.StreamAudio[0];
-			MyDuneVideo.VideoInfo.InfoStreams.StreamSubTitle[] ST = new MyDuneVideo.VideoInfo.InfoStreams.StreamSubTitle[0];
+			InfoStreams infoS = new InfoStreams();
+			InfoStreams.StreamVideo[] SV = new InfoStreams.StreamVideo[0];
+			InfoStreams.StreamAudio[] SA = new InfoStreams.StreamAudio[0];
+			InfoStreams.StreamSubTitle[] ST = new InfoStreams.StreamSubTitle[0];
 
 			// Scanning of the segment stops once both are true. TreeInfo is set only when a
 			// Duration element is found, so without one the whole segment is walked.
@@ -127,9 +126,9 @@ namespace MyDuneVideo.MKVInfo
 													// append nothing. Later writes use the last element,
 													// which is the stream of the entry being read.
 													ulong Type = reader.ReadUInt();
-													if (Type == 1) { TypeTrack = 1; SV = SV.ToList().Concat(new MyDuneVideo.VideoInfo.InfoStreams.StreamVideo[] { new MyDuneVideo.VideoInfo.InfoStreams.StreamVideo("English") }).ToArray(); }
-													else if (Type == 2) { TypeTrack = 2; SA = SA.ToList().Concat(new MyDuneVideo.VideoInfo.InfoStreams.StreamAudio[] { new MyDuneVideo.VideoInfo.InfoStreams.StreamAudio("English") }).ToArray(); }
-													else if (Type == 17) { TypeTrack = 3; ST = ST.ToList().Concat(new MyDuneVideo.VideoInfo.InfoStreams.StreamSubTitle[] { new MyDuneVideo.VideoInfo.InfoStreams.StreamSubTitle("English") }).ToArray(); }
+													if (Type == 1) { TypeTrack = 1; SV = SV.ToList().Concat(new InfoStreams.StreamVideo[] { new InfoStreams.StreamVideo("English") }).ToArray(); }
+													else if (Type == 2) { TypeTrack = 2; SA = SA.ToList().Concat(new InfoStreams.StreamAudio[] { new InfoStreams.StreamAudio("English") }).ToArray(); }
+													else if (Type == 17) { TypeTrack = 3; ST = ST.ToList().Concat(new InfoStreams.StreamSubTitle[] { new InfoStreams.StreamSubTitle("English") }).ToArray(); }
 												}
 
 												// Compression data is examined only while the
