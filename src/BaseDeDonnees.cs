@@ -426,8 +426,7 @@ namespace MyDuneVideo
                     LaVideo.ReleaseDate = (DateTime?)new DateTime();
                 }
                 LigneVideos["ReleaseDate"] = LaVideo.ReleaseDate;
-                // LastEdit is set from ReleaseDate here, not from the current time.
-                LigneVideos["LastEdit"] = LaVideo.ReleaseDate;
+                LigneVideos["LastEdit"] = DateTime.Now;
                 // Title falls back to the file name, so every row has a title to sort on in
                 // FindCollectionVideos.
                 if (LaVideo.Title != null)

@@ -360,7 +360,7 @@ namespace MyDuneVideo
 
                         if (MultiCDImage != null)
                         {
-                            DrawBase.DrawImage(MultiCDImage, Templates.ScreenFilms.MultiCD.X - (MultiCDImage.Width / 2), Templates.ScreenFilms.MultiCD.X - (MultiCDImage.Height / 2), Templates.ScreenFilms.MultiCD.Width, Templates.ScreenFilms.MultiCD.Height);
+                            DrawBase.DrawImage(MultiCDImage, Templates.ScreenFilms.MultiCD.X - (MultiCDImage.Width / 2), Templates.ScreenFilms.MultiCD.Y - (MultiCDImage.Height / 2), Templates.ScreenFilms.MultiCD.Width, Templates.ScreenFilms.MultiCD.Height);
 
                             MultiCDImage.DisposeAndNull();
                             MultiCDImage = null;

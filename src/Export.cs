@@ -318,7 +318,7 @@ namespace MyDuneVideo
 
             //Créer le menu principal
             new DuneFolder(Templates.LesMenu.MainFilms) { sort_field = DuneFolder.sort_field_Type.mtime }.Save(FolderToExport);
-            Fichiers.CopyIfNew(Templates.PathTemplate + @"\" + Templates.LesMenu.MainFilms.Icon, FolderToExport + @"\" + Templates.LesMenu.MainFilms.Icon);
+            Fichiers.CopyIfNew(Templates.PathTemplate + @"\" + Templates.LesMenu.MainFilms.Icon.Image, FolderToExport + @"\" + Templates.LesMenu.MainFilms.Icon.Image);
             Fichiers.CopyIfNew(Templates.PathTemplate + @"\" + Templates.LesMenu.MainFilms.Wallpaper, FolderToExport + @"\" + Templates.LesMenu.MainFilms.Wallpaper);
 
             //Création des dossiers du menu principal

@@ -282,7 +282,7 @@ namespace MyDuneVideo
 						if (!Bad)
 						{
 							InfoStreams.StreamSubTitle Sous_Titre = new InfoStreams.StreamSubTitle(Dico.Trad("From subtitle file") + "\r\n" + Dico.Trad("can not define the language"));
-							Sous_Titre.Format = ".STR";
+							Sous_Titre.Format = ".SRT";
 							InfosVideo.SubTitles.Add(Sous_Titre);
 						}
 					}

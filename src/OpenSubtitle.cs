@@ -11,7 +11,7 @@ namespace MyDuneVideo
 	{
         /// <summary>
         /// Returns true only when a subtitle was fetched and rewritten as UTF-8; false if the video
-        /// file is missing, a ".str" file already exists, or any step fails.
+        /// file is missing, a ".srt" file already exists, or any step fails.
         /// </summary>
         public static bool DownloadSubTitleFilms(Video LaVideo, Boolean Automatique = false)
         {
@@ -23,9 +23,9 @@ namespace MyDuneVideo
 
             if (System.IO.File.Exists(LaVideo.FullPath))
             {
-                // The ".str" file beside the video marks that subtitles were already fetched, so
+                // The ".srt" file beside the video marks that subtitles were already fetched, so
                 // an existing one skips the download entirely.
-                String fileSub = System.IO.Path.ChangeExtension(LaVideo.FullPath, ".str");
+                String fileSub = System.IO.Path.ChangeExtension(LaVideo.FullPath, ".srt");
                 if (!System.IO.File.Exists(fileSub))
                 {
                     SubtitlesManager subtitles = new SubtitlesManager();
@@ -143,8 +143,8 @@ namespace MyDuneVideo
                 Scanne.FenetreInfo.labelInfo2Text = Dico.Trad("Find subtitles in " + RavSoft.GoogleTranslator.Translator.LanguageEnumToIdentifierInverse(Dico.Language));
             }
             // Unlike the film version, the video file is not checked for existence; only an
-            // existing ".str" file skips the work.
-            String fileSub = System.IO.Path.ChangeExtension(Fichier.FullPath, ".str");
+            // existing ".srt" file skips the work.
+            String fileSub = System.IO.Path.ChangeExtension(Fichier.FullPath, ".srt");
             
                 if (!System.IO.File.Exists(fileSub))
                 {

@@ -62,6 +62,7 @@ namespace MyDuneVideo
             {
                 clientTMDb.GetConfig();
                 Init.OptionsTMDb.Value = clientTMDb.Config.Images.BaseUrl;
+                baseUrl = Init.OptionsTMDb.Value;
 
                 // HD sizes are counted from the end of each size list. Logos and posters use the
                 // third from last, profiles and backdrops the second from last. With 7 poster
@@ -408,7 +409,7 @@ namespace MyDuneVideo
             {
                 if (Titre.IndexOf(i.ToString()) > 0)
                 {
-                    NewTitre = Titre.Replace(i.ToString(), "");
+                    NewTitre = NewTitre.Replace(i.ToString(), "");
                 }
             }
             return NewTitre.Trim();

@@ -965,9 +965,9 @@ namespace MyDuneVideo
                         PeupleInfosImageShow(TheShow.Id);
                     }
 
-                    // Uses the show banner as the only candidate when no season image is known;
-                    // the else branch repeats the zero-count test and so never runs.
-                    if (TheShow.Images_Season.Count == 0)
+                    // Uses the show banner as the only candidate when no season image is known,
+                    // else the fanart.
+                    if (TheShow.Images_Season.Count == 0 && TheShow.Banner != null)
                     {
                         if (TheShow.Banner != null)
                         {

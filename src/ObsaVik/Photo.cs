@@ -796,8 +796,8 @@ namespace ObsaVik
                 DisposeAndNull(NewBitmap);
                 this.Width = Image.Width;
                 this.Height = Image.Height;
-                CenterImageX = this.Width + X;
-                CenterImageY = this.Height + Y;
+                CenterImageX = this.Width / 2;
+                CenterImageY = this.Height / 2;
             }
         }
         #endregion
