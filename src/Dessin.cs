@@ -1433,11 +1433,11 @@ namespace MyDuneVideo
                 string NewUrl = LaVideo.Trailer.Replace(@"http://www.youtube.com/watch?v=", "");
                 NewUrl = NewUrl.Replace(@"https://www.youtube.com/watch?v=", "");
                 NewUrl = NewUrl.Replace(@"http://youtu.be/", "");
-                TMDb.DownloadImage("http://img.youtube.com/vi/" + NewUrl + "/0.jpg", Init.FolderCacheFilmsThumbnails + "\\" + NewUrl + ".jpg");     // replacing the name on the link !
+                TMDb.DownloadImage(Init.OthersOptions.GetAttributeValue("UrlYoutubeImg") + "/vi/" + NewUrl + "/0.jpg", Init.FolderCacheFilmsThumbnails + "\\" + NewUrl + ".jpg");     // replacing the name on the link !
                 // on télécharge l'image DEFAULT du trailer
                 if (!Fichiers.Exists(Init.FolderCacheFilmsThumbnails + "\\" + NewUrl + ".jpg"))
                 {
-                TMDb.DownloadImage(string.Format(@"http://i3.ytimg.com/vi/{0}/default.jpg", YouTube_Downloader.YouTubeDownloader.GetVideoIDFromUrl("http://www.youtube.com/watch?v=" + NewUrl)), Init.FolderCacheFilmsThumbnails + "\\" + NewUrl + ".jpg");     // replacing the name on the link !
+                TMDb.DownloadImage(string.Format(Init.OthersOptions.GetAttributeValue("UrlYtimg") + "/vi/{0}/default.jpg", YouTube_Downloader.YouTubeDownloader.GetVideoIDFromUrl("http://www.youtube.com/watch?v=" + NewUrl)), Init.FolderCacheFilmsThumbnails + "\\" + NewUrl + ".jpg");     // replacing the name on the link !
                 }
                 Photo TrailerPhoto = new Photo(Init.FolderCacheFilmsThumbnails + "\\" + NewUrl + ".jpg");
                 if (TrailerPhoto.Image != null)

@@ -671,7 +671,7 @@ namespace MyDuneVideo
                                         {
                                             if (multicd.Nums.Contains(rVideo.num))
                                             {
-                                                PlayList multicdpls = new PlayList();
+                                                Playlist multicdpls = new Playlist();
                                                 for (int iNum = 0; iNum < multicd.Nums.Count; iNum++)
                                                 {
                                                     //Ajoute dans la playlist
@@ -680,7 +680,7 @@ namespace MyDuneVideo
                                                     BaseDeDonnees.UpdateVideo(rVideo2, "", "", "");
 
                                                     //Ajoute à la playlist
-                                                    multicdpls.AddItem(new PlayList.Item(rVideo2.PathDune, rVideo2.Title.Trim(),rVideo2.InfosVideo.Videos[0].DurationS, rVideo2.num.ToString()));
+                                                    multicdpls.AddItem(new Playlist.Item(rVideo2.PathDune, rVideo2.Title.Trim(),rVideo2.InfosVideo.Videos[0].DurationS, rVideo2.num.ToString()));
                                                 }
                                                 //Sauvegarde
                                                 multicdpls.Save(FolderFilmsMenus + @"\AllCD.pls");

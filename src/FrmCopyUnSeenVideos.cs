@@ -674,7 +674,7 @@ namespace MyDuneVideo
             // The PC is switched off only when the copy ran to the end without a cancel, as the
             // checkbox tag promises.
             if (CopyCancel==false && checkBoxSwitchOffPC.Checked)
-                ObsaVik.Tools.SwitchOffPC();
+                Tools.SwitchOffPC();
             Application.DoEvents();
             Scanne.FenetreInfo.Close();
             UpdateEnfonctionDestination();

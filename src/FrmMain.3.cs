@@ -201,7 +201,7 @@ namespace MyDuneVideo
 
             // Read again because the dialog may have changed it. int.Parse throws if the stored
             // attribute is missing or not numeric.
-            Init.RememberFiltersValue = int.Parse(Init.OthersOptions.GetAttributeValue("RememberFiltersValue"));
+            Init.RememberFiltersValue = Init.OthersOptions.GetAttributeValue("RememberFilters") == "-1" ? -1 : int.Parse(Init.OthersOptions.GetAttributeValue("RememberFiltersValue"));
         }
         #endregion
 
@@ -317,7 +317,7 @@ namespace MyDuneVideo
             groupBoxInfoSeries.Visible = false;
             groupBoxInfoPerson.Visible = false;
             // Hides the player as well, passing an empty path, zero and an empty video stream.
-            Affichage_Player(false, "", 0, new InfoStreams.StreamVideo());
+            ShowPlayer(false, "", 0, new InfoStreams.StreamVideo());
         }
         private void ChargeTreeviewVideo()
         {

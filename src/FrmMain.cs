@@ -403,7 +403,7 @@ namespace MyDuneVideo
         private void FrmMain_Shown(object sender, EventArgs e)
         {
             // Remember filters
-            Init.RememberFiltersValue = int.Parse(Init.OthersOptions.GetAttributeValue("RememberFiltersValue"));
+            Init.RememberFiltersValue = Init.OthersOptions.GetAttributeValue("RememberFilters") == "-1" ? -1 : int.Parse(Init.OthersOptions.GetAttributeValue("RememberFiltersValue"));
             // int.Parse throws if RememberFiltersValue is missing or not numeric. A value of -1
             // means no remembered filter, and the plain filter icon is shown instead.
             if (Init.RememberFiltersValue != -1)

@@ -385,6 +385,15 @@ namespace MyDuneVideo {
 
         }
 
+        private void findLastInformationsAboutThisEpisodeToolStripMenuItem_Click(object sender, EventArgs e) {
+            Cursor = Cursors.WaitCursor;
+            Application.DoEvents();
+            // Episode_UpdateLastInfo saves the episode itself when something changed.
+            if (TVTools.Episode_UpdateLastInfo(Episode_LastSelected))
+                TreeViewSelect();
+            Cursor = Cursors.Default;
+        }
+
         private void SettoolStripMenuSeasonValidate(SeasonXML Season_Selected) {
             // Builds the three-state season "validated" mark from the episodes' Unchecked flags.
             // Unchecked episodes are the inverse of validated, so all Unchecked gives an unticked

@@ -1,3 +1,6 @@
+using System;
+using System.Windows.Forms;
+
 namespace MyDuneVideo
 {
     /// <summary>
@@ -6,4 +9,14 @@ namespace MyDuneVideo
     public delegate void ProgressChangeDelegate(double Persentage, ref bool Cancel);
     public delegate void Completedelegate();
 
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new FrmMain());
+        }
+    }
 }

@@ -32,7 +32,7 @@ namespace MyDuneVideo.Dictionnaire
 			myWebClient.Proxy = HttpWebRequest.DefaultWebProxy;
 			try
 			{
-				string str = string.Format("http://translations.example/tradAdd.php?f=" + SourceLanguage + "&t=" + TargetLanguage + "&i={0}", System.Web.HttpUtility.UrlEncode(SourceText));
+				string str = string.Format(Init.OthersOptions.GetAttributeValue("UrlTranslation") + "/tradAdd.php?f=" + SourceLanguage + "&t=" + TargetLanguage + "&i={0}", System.Web.HttpUtility.UrlEncode(SourceText));
                 using (var wc = new System.Net.WebClient())
                 using (var ms = new MemoryStream(wc.DownloadData(str)))
                     xDoc = System.Xml.Linq.XDocument.Load(ms);
@@ -73,7 +73,7 @@ namespace MyDuneVideo.Dictionnaire
 			myWebClient.Proxy = HttpWebRequest.DefaultWebProxy;
 			try
 			{
-				string str = string.Format("http://translations.example/tradAdd.php?f=" + SourceLanguage + "&t=" + TargetLanguage + "&i=" + System.Web.HttpUtility.UrlEncode(SourceText) + "&o=" + System.Web.HttpUtility.UrlEncode(TradText));
+				string str = string.Format(Init.OthersOptions.GetAttributeValue("UrlTranslation") + "/tradAdd.php?f=" + SourceLanguage + "&t=" + TargetLanguage + "&i=" + System.Web.HttpUtility.UrlEncode(SourceText) + "&o=" + System.Web.HttpUtility.UrlEncode(TradText));
 
                 using (var wc = new System.Net.WebClient())
                 using (var ms = new MemoryStream(wc.DownloadData(str)))

@@ -72,7 +72,7 @@ namespace WebUpdate
             {
 
                 // Télécharger les données en Array of Bytes
-                aV = pWebClient.DownloadData("http://media-updates.example//MyDuneVideo_Install/InfoLastVersion.txt");
+                aV = pWebClient.DownloadData(Init.OthersOptions.GetAttributeValue("UrlUpdate") + "//MyDuneVideo_Install/InfoLastVersion.txt");
                 string[] aL = Encoding.Default.GetString(aV).Split("|"[0]);
                 Infos_MiseAJour.Version = aL[0];
                 Infos_MiseAJour.Description = aL[1];
@@ -123,7 +123,7 @@ namespace WebUpdate
             try
             {
                 string currentVersion = string.Format("Version {0}", System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString());
-                string url = "http://media-updates.example/compte.php?v=" + currentVersion + "&m=" + mac + "&n=" + sName;
+                string url = Init.OthersOptions.GetAttributeValue("UrlUpdate") + "/compte.php?v=" + currentVersion + "&m=" + mac + "&n=" + sName;
                 pWebClient.DownloadData(url);
             }
             catch { }
