@@ -581,10 +581,10 @@ namespace MyDuneVideo
             if (rows.Length != 0)
             {
 
-                InfosTemplate.Name  = (string)rows[0]["Name"];
-                InfosTemplate.Author = (string)rows[0]["Author"];
-                InfosTemplate.Version = (string)rows[0]["Version"];
-                InfosTemplate.Preview = (string)rows[0]["Preview"];
+                InfosTemplate.Name  = rows[0]["Name"] as string;
+                InfosTemplate.Author = rows[0]["Author"] as string;
+                InfosTemplate.Version = rows[0]["Version"] as string;
+                InfosTemplate.Preview = rows[0]["Preview"] as string;
             }
         }
         private static void AddInfoTemplate()
@@ -604,10 +604,10 @@ namespace MyDuneVideo
             DataRow[] rows = BDD_Template.Tables["InfoTemplate"].Select();
             if (rows.Length != 0)
             {
-                InfosTemplate.Name  = (string)rows[0]["Name"];
-                InfosTemplate.Author = (string)rows[0]["Author"];
-                InfosTemplate.Version = (string)rows[0]["Version"];
-                InfosTemplate.Preview  = (string)rows[0]["Preview"];
+                rows[0]["Name"] = InfosTemplate.Name;
+                rows[0]["Author"] = InfosTemplate.Author;
+                rows[0]["Version"] = InfosTemplate.Version;
+                rows[0]["Preview"] = InfosTemplate.Preview;
             }
             else
             {
