@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Xml.Linq;
 
@@ -20,7 +19,7 @@ namespace Stubs
             {
                 string env = Environment.GetEnvironmentVariable("MYDUNEVIDEO_STUBDATA");
                 if (!string.IsNullOrEmpty(env)) return env;
-                return Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "StubData");
+                return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "StubData");
             }
         }
 
