@@ -268,16 +268,16 @@ namespace MyDuneVideo
             dest.Height = (int)(_selection.Height * p);
 
 
-            // The caller reads ImageTempo after the form hides. Cancel leaves it unchanged.
+            // The caller reads ImageTempo after the form closes. Cancel leaves it unchanged.
             ImageTempo = Dessin.Crop(pictureBoxImport.BackgroundImage, dest);
 
 
-            this.Hide();
+            this.Close();
         }
 
         private void buttonCancel_Click(object sender, EventArgs e)
         {
-            this.Hide();
+            this.Close();
         }
 
         protected override void Dispose(bool disposing)

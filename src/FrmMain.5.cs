@@ -260,7 +260,7 @@ namespace MyDuneVideo
                     if (e.KeyData.ToString() == "V, Control, Alt")
                     {
                         Episode_LastSelected.Extra.Unchecked = !Episode_LastSelected.Extra.Unchecked;
-                        toolStripMenuItemEpisodeValidated.Checked = Episode_LastSelected.Extra.Unchecked;
+                        toolStripMenuItemEpisodeValidated.Checked = !Episode_LastSelected.Extra.Unchecked;
 
                         if (Episode_LastSelected.Extra.Unchecked == false && Episode_LastSelected.Extra.NoExport)
                         {

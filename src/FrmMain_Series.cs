@@ -354,7 +354,7 @@ namespace MyDuneVideo {
             if (textBoxInfoOverview.Visible)
                 textBoxInfoOverview.Text = Dico.TradUnePhrase(textBoxInfoOverview.Text, "en", "");
             textBoxInfoOverviewSerie.Text = Dico.TradUnePhrase(textBoxInfoOverviewSerie.Text, "en", "");
-            if (textBoxInfoOverviewSerie.Visible && textBoxInfoPerson.Visible)
+            if (textBoxInfoPerson.Visible)
                 textBoxInfoPerson.Text = Dico.TradUnePhrase(textBoxInfoPerson.Text, "en", "");
         }
 

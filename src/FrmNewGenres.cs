@@ -75,18 +75,19 @@ namespace MyDuneVideo
 		}
 		/// <summary>
 		/// The genre is read back after it is added, so NewGenre holds the stored record that
-		/// callers read once the form hides.
+		/// callers read once the form closes.
 		/// </summary>
 		void ButtonOkClick(object sender, EventArgs e)
 		{			
 			BaseDeDonnees.Add_GenresPerso(textBoxNewGenre.Text);
 			NewGenre = BaseDeDonnees.Find_GenrePerso(textBoxNewGenre.Text);
-			// Hide, not Close, keeps the form and NewGenre reachable for the caller.
-			this.Hide();
+			// Close ends ShowDialog without disposing the form, so NewGenre stays reachable for the
+			// caller; Hide would leave the main window disabled under Mono.
+			this.Close();
 		}
 		void ButtonCancelClick(object sender, EventArgs e)
 		{
-			this.Hide();
+			this.Close();
 		}		
 		/// <summary>
 		/// Clean up any resources being used.
