@@ -27,7 +27,7 @@ namespace MyDuneVideo.Tests
             string Film = Path.Combine(Program.Films, "The.Lantern.Keepers.2021.mkv");
             Media.Video(Film, 1, "eng");
             Ui.Click(Main, "scanneToolStripMenuItem");
-            EditTests.Select(Main, Film);
+            Selection.Select(Main, Film);
             Ui.Click(Main, "validatedToolStripMenuItem");
             Ui.Click(Main, "nonVuToolStripMenuItem");
             Ui.Click(Main, "dontExportToolStripMenuItem");
@@ -36,7 +36,7 @@ namespace MyDuneVideo.Tests
             Ui.Raise(Main, "checkBox3D_MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             Ui.Field<CheckBox>(Main, "checkBoxAdult").Checked = true;
             Ui.Raise(Main, "checkBoxAdult_MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-            EditTests.Reload();
+            Selection.Reload();
             Video V = BaseDeDonnees.FindVideo(Film);
             Assert.Equal(new object[] { false, false, true, 2, true }, new object[] { V.Extra.Unchecked, V.Extra.NonVu, V.Extra.NoExport, V._3D, V.Adult });
 
@@ -47,21 +47,21 @@ namespace MyDuneVideo.Tests
             Dialogs.Answer = DialogResult.Yes;
             Ui.Click(Main, "buttonInfoManual");
             Dialogs.Answer = DialogResult.No;
-            EditTests.Reload();
+            Selection.Reload();
             V = BaseDeDonnees.FindVideo(Film);
             Assert.Equal(new object[] { true, false, true, true }, new object[] { V.Extra.Unchecked, V.Extra.NonVu, V.Extra.NoExport, V.Extra.LastNonVu >= Start });
             Assert.True(V.Extra._ManualInfos > 0 && V.Id == V.Extra._ManualInfos);
 
             Key(Main, Keys.Delete);
-            EditTests.Reload();
+            Selection.Reload();
             Assert.Equal(0, BaseDeDonnees.FindVideo(Film).num);
 
             Ui.Click(Main, "scanneToolStripMenuItem");
-            EditTests.Select(Main, Film);
+            Selection.Select(Main, Film);
             Dialogs.Answer = DialogResult.Yes;
             Ui.Click(Main, "deleteToolStripMenuItem");
             Dialogs.Answer = DialogResult.No;
-            EditTests.Reload();
+            Selection.Reload();
             Assert.Equal(0, BaseDeDonnees.FindVideo(Film).num);
             Assert.False(File.Exists(Film));
         }
@@ -75,36 +75,36 @@ namespace MyDuneVideo.Tests
             Ui.Click(Main, "scanneToolStripMenuItem");
             Func<int, Extra_of_Show> Flags = e => BaseDeDonnees.Episode_Find(870231, 2, e).Extra;
             bool NotSeen = Flags(1).NotSeen, Unchecked = Flags(1).Unchecked;
-            EditTests.Select(Main, EditTests.Find(Main, "Episode:870231S02E01").Name);
+            Selection.Select(Main, "Episode:870231S02E01");
             Ui.Click(Main, "toolStripMenuItemEpisodeNotSeen");
             Ui.Click(Main, "toolStripMenuItemEpisodeValidated");
-            EditTests.Reload();
+            Selection.Reload();
             Assert.Equal(new[] { !NotSeen, !Unchecked }, new[] { Flags(1).NotSeen, Flags(1).Unchecked });
             Assert.Equal(!Flags(1).Unchecked, Ui.Field<ToolStripMenuItem>(Main, "toolStripMenuItemEpisodeValidated").Checked);
 
             Key(Main, Keys.V | Keys.Control | Keys.Alt);
             Key(Main, Keys.S | Keys.Control | Keys.Alt);
-            EditTests.Reload();
+            Selection.Reload();
             Assert.Equal(new[] { NotSeen, Unchecked }, new[] { Flags(1).NotSeen, Flags(1).Unchecked });
             Assert.Equal(!Flags(1).Unchecked, Ui.Field<ToolStripMenuItem>(Main, "toolStripMenuItemEpisodeValidated").Checked);
 
-            EditTests.Select(Main, "Season:870231S02");
+            Selection.Select(Main, "Season:870231S02");
             ToolStripMenuItem Validate = Ui.Field<ToolStripMenuItem>(Main, "toolStripMenuSeasonValidate"), Seen = Ui.Field<ToolStripMenuItem>(Main, "toolStripMenuSeasonNotSeen");
             bool All = Validate.CheckState == CheckState.Checked, AllNotSeen = Seen.CheckState == CheckState.Checked;
             Ui.Click(Main, "toolStripMenuSeasonValidate");
             Ui.Click(Main, "toolStripMenuSeasonNotSeen");
-            EditTests.Reload();
+            Selection.Reload();
             Assert.Equal(new[] { All, All, !AllNotSeen, !AllNotSeen }, new[] { Flags(1).Unchecked, Flags(2).Unchecked, Flags(1).NotSeen, Flags(2).NotSeen });
 
-            EditTests.Select(Main, EditTests.Find(Main, "Episode:870231S02E02").Name);
+            Selection.Select(Main, "Episode:870231S02E02");
             Key(Main, Keys.Delete);
-            Assert.Single(EditTests.Find(Main, "Season:870231S02").Nodes);
+            Assert.Single(Selection.Find(Main, "Season:870231S02").Nodes);
             Assert.Null(BaseDeDonnees.FileSerieTV_Find(Files[1]));
-            EditTests.Select(Main, "Season:870231S02");
+            Selection.Select(Main, "Season:870231S02");
             Dialogs.Answer = DialogResult.Yes;
             Ui.Click(Main, "toolStripMenuSeasonDelete");
             Dialogs.Answer = DialogResult.No;
-            EditTests.Reload();
+            Selection.Reload();
             foreach (string F in Files)
             {
                 Assert.Null(BaseDeDonnees.FileSerieTV_Find(F));
