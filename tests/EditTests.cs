@@ -49,24 +49,23 @@ namespace MyDuneVideo.Tests
             }
         }
 
+        static string Translate(FrmMain Main, string Box, string Text)
+        {
+            Ui.Field<TextBox>(Main, Box).Text = Text;
+            Dico.Language = "FR";
+            try { Ui.Click(Main, "translateInToolStripMenuItem"); }
+            finally { Dico.Language = "EN"; }
+            return Ui.Field<TextBox>(Main, Box).Text;
+        }
+
         [Fact]
         public void AnOverviewIsTranslatedIntoTheInterfaceLanguage()
         {
             FrmMain Main = Program.Scanned;
             Selection.Select(Main, Path.Combine(Program.Films, "Station.2077.2016.mp4"));
-            Dico.Language = "FR";
-            try
-            {
-                TextBox Overview = Ui.Field<TextBox>(Main, "textBoxInfoOverview"), Bio = Ui.Field<TextBox>(Main, "textBoxInfoPerson");
-                Overview.Text = "the new film";
-                Ui.Click(Main, "translateInToolStripMenuItem");
-                Assert.Equal("le nouveau film", Overview.Text);
-                Selection.Select(Main, Selection.Find(Main, "Persons").Nodes[0].Name);
-                Bio.Text = "an actor of the film";
-                Ui.Click(Main, "translateInToolStripMenuItem");
-                Assert.Equal("an actor de le film", Bio.Text);
-            }
-            finally { Dico.Language = "EN"; }
+            Assert.Equal("le nouveau film", Translate(Main, "textBoxInfoOverview", "the new film"));
+            Selection.Select(Main, "Maren Holloway");
+            Assert.Equal("an actor de le film", Translate(Main, "textBoxInfoPerson", "an actor of the film"));
         }
 
         static void Genre(FrmMain Main, string Item)

@@ -44,12 +44,14 @@ namespace MyDuneVideo.Tests
             Key(Main, Keys.V | Keys.Control | Keys.Alt);
             Key(Main, Keys.S | Keys.Control | Keys.Alt);
             Key(Main, Keys.E | Keys.Control | Keys.Alt);
+            Ui.Field<RadioButton>(Main, "radioButton3D_SBS").Checked = true;
+            Ui.Raise(Main, "radioButton3D_SBS_MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             Dialogs.Answer = DialogResult.Yes;
             Ui.Click(Main, "buttonInfoManual");
             Dialogs.Answer = DialogResult.No;
             Selection.Reload();
             V = BaseDeDonnees.FindVideo(Film);
-            Assert.Equal(new object[] { true, false, true, true }, new object[] { V.Extra.Unchecked, V.Extra.NonVu, V.Extra.NoExport, V.Extra.LastNonVu >= Start });
+            Assert.Equal(new object[] { true, false, true, true, 1 }, new object[] { V.Extra.Unchecked, V.Extra.NonVu, V.Extra.NoExport, V.Extra.LastNonVu >= Start, V._3D });
             Assert.True(V.Extra._ManualInfos > 0 && V.Id == V.Extra._ManualInfos);
 
             Key(Main, Keys.Delete);
@@ -100,8 +102,12 @@ namespace MyDuneVideo.Tests
             Key(Main, Keys.Delete);
             Assert.Single(Selection.Find(Main, "Season:870231S02").Nodes);
             Assert.Null(BaseDeDonnees.FileSerieTV_Find(Files[1]));
-            Selection.Select(Main, "Season:870231S02");
+            Ui.Click(Main, "scanneToolStripMenuItem");
+            Selection.Select(Main, "Episode:870231S02E02");
             Dialogs.Answer = DialogResult.Yes;
+            Ui.Click(Main, "toolStripMenuItemEpisodeDelete");
+            Assert.Single(Selection.Find(Main, "Season:870231S02").Nodes);
+            Selection.Select(Main, "Season:870231S02");
             Ui.Click(Main, "toolStripMenuSeasonDelete");
             Dialogs.Answer = DialogResult.No;
             Selection.Reload();

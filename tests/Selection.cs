@@ -14,10 +14,15 @@ namespace MyDuneVideo.Tests
     /// </summary>
     static class Selection
     {
+        /// <summary>
+        /// Selects the node whose name starts so, its information tab shown.
+        /// </summary>
         public static TreeNode Select(FrmMain Main, string NameStart)
         {
             TreeView Tree = Ui.Field<TreeView>(Main, "treeViewInfo");
             TreeNode Node = Find(Main, NameStart);
+            Ui.Field<TabControl>(Main, "tabControlFilms").SelectedIndex = 0;
+            Ui.Field<TabControl>(Main, "tabControlSeries").SelectedIndex = 0;
             Tree.SelectedNode = null;
             Tree.SelectedNode = Node;
             Ui.Pump();
