@@ -396,7 +396,7 @@ namespace MyDuneVideo
                     }
                     // Nothing here checks for a font index of -1, so the named font is expected
                     // among the template fonts.
-                    System.Drawing.Font aqFont = new System.Drawing.Font(pfc.Families[FindIndexFont(pfc, Templates.ScreenFilms.Streams.StreamVideo.FontDuration.Font)], (float)Templates.ScreenFilms.Streams.StreamVideo.FontDuration.FontSize, aqFontStyle);
+                    System.Drawing.Font aqFont = new System.Drawing.Font(pfc.Families[FindIndexFont(pfc, Templates.ScreenFilms.Streams.StreamVideo.FontDuration.Font)].Name, (float)Templates.ScreenFilms.Streams.StreamVideo.FontDuration.FontSize, aqFontStyle);
                     // The colour is read as hexadecimal ARGB after any "#" is removed. For
                     // example, "#FF000000" is opaque black, which parses to a negative int that
                     // FromArgb accepts.
@@ -2467,7 +2467,7 @@ namespace MyDuneVideo
                             break;
                     }
 
-                    System.Drawing.Font aqFont = new System.Drawing.Font(pfc.Families[FindIndexFont(pfc, Templates.ScreenSeries.Episodes.Streams.StreamVideo.FontDuration.Font)],
+                    System.Drawing.Font aqFont = new System.Drawing.Font(pfc.Families[FindIndexFont(pfc, Templates.ScreenSeries.Episodes.Streams.StreamVideo.FontDuration.Font)].Name,
                         (float)Templates.ScreenSeries.Episodes.Streams.StreamVideo.FontDuration.FontSize, aqFontStyle);
                     SolidBrush aqBrush = new SolidBrush(Color.FromArgb(int.Parse(Templates.ScreenSeries.Episodes.Streams.StreamVideo.FontDuration.Color.Replace("#", ""), NumberStyles.AllowHexSpecifier)));
 
@@ -3431,16 +3431,16 @@ int H = 50;
                 // template folder must therefore hold at least one .ttf file.
                 if (FindIndexFont(pfc, Template.Font) != -1)
                 {
-                    aqFont = new System.Drawing.Font(pfc.Families[FindIndexFont(pfc, Template.Font)], (float)Template.FontSize, aqFontStyle);
+                    aqFont = new System.Drawing.Font(pfc.Families[FindIndexFont(pfc, Template.Font)].Name, (float)Template.FontSize, aqFontStyle);
                 }
                 else
                 {
-                    aqFont = new System.Drawing.Font(pfc.Families[0], (float)Template.FontSize);
+                    aqFont = new System.Drawing.Font(pfc.Families[0].Name, (float)Template.FontSize);
                 }
             }
             catch
             {
-                aqFont = new System.Drawing.Font(pfc.Families[0], (float)Template.FontSize);
+                aqFont = new System.Drawing.Font(pfc.Families[0].Name, (float)Template.FontSize);
             }
 
             if ((LeText != null) && (LeText != ""))
@@ -3833,6 +3833,7 @@ int H = 50;
 
         /// <summary>
         /// Load the TrueType fonts found in the template folder
+        /// (libgdiplus draws a family of this collection as empty boxes: fonts are made from the family name)
         /// </summary>
         /// <returns></returns>
         private static PrivateFontCollection ChargeFonts()

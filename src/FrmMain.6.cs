@@ -381,9 +381,9 @@ namespace MyDuneVideo
 			bool result = false;
 			if (Init.ExportOptions.Value != null)
 			{
-				if (Init.ExportOptions.Value.IndexOf("\\") > -1)
+				if (Init.ExportOptions.Value.IndexOf(Path.DirectorySeparatorChar) > -1)
 				{
-					int length = Init.ExportOptions.Value.LastIndexOf("\\");
+					int length = Init.ExportOptions.Value.LastIndexOf(Path.DirectorySeparatorChar);
 					result = Directory.Exists(Init.ExportOptions.Value.Substring(0, length));
 					Application.DoEvents();
 				}

@@ -635,7 +635,8 @@ namespace ObsaVik
                             // into the middle. For example, 100x50 turned 90 degrees needs a
                             // 50x100 canvas, shifted by (25, 50).
                             matrix2.Translate(target.Width / 2, target.Height / 2, MatrixOrder.Append);
-                            graphics.Transform = matrix2;
+                            // libgdiplus leaves the world transform out of DrawImage with points: the points are moved.
+                            matrix2.TransformPoints(points);
                             graphics.DrawImage(Image, points);
                             gp.Dispose();
                             graphics.Dispose();

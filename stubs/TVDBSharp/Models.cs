@@ -59,7 +59,8 @@ namespace TVDBSharp.Models
         public string Name { get; set; }
         public string Role { get; set; }
         public string Image { get; set; }
-        public int TMDbId { get; set; }
+        // -1 until the actor is found on TMDb: Export links only the actors not at -1
+        public int TMDbId { get; set; } = -1;
     }
 
     public class Banner
