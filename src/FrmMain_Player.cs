@@ -155,6 +155,9 @@ namespace MyDuneVideo
         {
             UISync.Execute(() =>
             {
+                // Un arrêt qui précède une nouvelle lecture (Open) ne cache pas celle-ci.
+                if (m_player.IsPlaying) return;
+                m_media = null;
                 Player_Paused = false;
                 Player_trackBarTimeCode.Value = 0;
                 trackBar1.Value = 0;

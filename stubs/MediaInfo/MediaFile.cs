@@ -1,6 +1,7 @@
 // Stand-in for the MediaInfoNET wrapper (MediaFile and its streams). It hands on to the MediaInfo library
 // (Debian's libmediainfo.so.0) through its UTF-8 "MediaInfoA_*" entry points: Properties hold the text
 // report's "Name : Value" lines of each stream (e.g. Width = "1 920 pixels", Channel(s) = "2 channels").
+// The program's backslash paths are handed on with slashes, as MONO_IOMAP does for managed access.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -34,7 +35,7 @@ namespace MediaInfoNET
             {
                 MediaInfoA_Option(h, U("CharSet"), U("UTF-8"));
                 MediaInfoA_Option(h, U("Inform"), U(""));
-                if (MediaInfoA_Open(h, U(path)) == UIntPtr.Zero) return;
+                if (MediaInfoA_Open(h, U(path.Replace('\\', '/'))) == UIntPtr.Zero) return;
                 int[] counts = new int[Kinds.Length];
                 Stream cur = null;
                 foreach (string line in S(MediaInfoA_Inform(h, UIntPtr.Zero)).Split('\n'))
