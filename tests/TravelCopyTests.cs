@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MyDuneVideo.Tests
+{
+    [Collection("Program")]
+    public class TravelCopyTests
+    {
+        readonly ProgramFixture Program;
+        public TravelCopyTests(ProgramFixture Program) { this.Program = Program; }
+
+        [Fact]
+        public void CopiesTheUnseenFilmsSortedBySizeWithTheirSynopsis()
+        {
+            FrmMain Main = Program.Scanned;
+            string Dest = Path.Combine(ProgramFixture.Root, "Travel");
+            Directory.CreateDirectory(Dest);
+            long[] Sizes = null;
+            Pick.WhenShown(F => F is FrmCopyUnSeenVideos, Copy =>
+            {
+                Ui.Field<FolderBrowserDialog>(Copy, "folderBrowserDialog1").SelectedPath = Dest;
+                Pick.WhenShown(F => Buttons(F).Any(B => B.Text == "Make New Folder"), Browser => Buttons(Browser).First(B => B.Text == "OK").PerformClick());
+                Ui.Click(Copy, "buttonDestination");
+                Ui.Field<RadioButton>(Copy, "radioButtonTypeFilms").Checked = true;
+                Ui.Field<RadioButton>(Copy, "radioButtonSize").Checked = true;
+                CheckedListBox List = Ui.Field<CheckedListBox>(Copy, "checkedListBoxFilm");
+                Sizes = List.Items.Cast<object>().Select(I => (long)I.GetType().GetProperty("size").GetValue(I)).ToArray();
+                List.SelectedIndex = 0;
+                Ui.Click(Copy, "buttonSelectFilmFromSelected");
+                Ui.Click(Copy, "buttonCopyToDestination");
+                Copy.Close();
+            });
+            Ui.Click(Main, "buttonTest");
+
+            string[] Films = Directory.GetFiles(Program.Films).Where(F => BaseDeDonnees.FindVideo(F).FullPath == F).ToArray();
+            Assert.Equal(Films.Select(F => new FileInfo(F).Length).OrderBy(L => L), Sizes);
+            Assert.Equal(Films.Length * 2, Directory.GetFiles(Dest).Length);
+            foreach (string F in Films)
+            {
+                string Copied = Path.Combine(Dest, Path.GetFileName(F));
+                Assert.Equal(File.ReadAllBytes(F), File.ReadAllBytes(Copied));
+                Assert.Equal(BaseDeDonnees.FindVideo(F).Overview, File.ReadAllText(Path.ChangeExtension(Copied, ".txt")));
+            }
+            Assert.True(Main.Enabled);
+            Directory.Delete(Dest, true);
+        }
+
+        static System.Collections.Generic.IEnumerable<Button> Buttons(Control Parent)
+        {
+            return Parent.Controls.OfType<Button>().Concat(Parent.Controls.Cast<Control>().SelectMany(Buttons));
+        }
+
+        [Fact]
+        public void TheProgressWindowReportsItsCancel()
+        {
+            AffInfo Info = Scanne.FenetreInfo;
+            Info.labelInfo1Text = "Copying 1 / 3";
+            Info.Show();
+            FrmInfo Window = null;
+            Pick.Wait(() => (Window = Ui.Field<FrmInfo>(Info, "FrmThread")) != null && Window.IsHandleCreated && Window.labelInfo1.Text == "Copying 1 / 3");
+            Assert.False(Info.CancelRequette);
+            Window.BeginInvoke((Action)(() => Window.buttonCancel.PerformClick()));
+            Pick.Wait(() => Info.CancelRequette);
+            Assert.True(Info.CancelRequette);
+            Info.Close();
+            Pick.Wait(() => Window.IsDisposed);
+            Assert.True(Window.IsDisposed);
+        }
+    }
+}
