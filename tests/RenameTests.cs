@@ -47,5 +47,39 @@ namespace MyDuneVideo.Tests
                 Tabs.SelectedIndex = 0;
             }
         }
+
+        [Fact]
+        public void RenamesAnEpisodeToItsSuggestedNameWithItsSrt()
+        {
+            FrmMain Main = Program.Scanned;
+            string Old = Path.Combine(Program.Series, "Fog.Harbour.S01E02.mkv"), New = Path.Combine(Program.Series, "Fog Harbour S01E02 - Low Tide.mkv");
+            File.WriteAllText(Path.ChangeExtension(Old, ".srt"), "2");
+            Pick.Node(Main, "E02 : Low Tide");
+            FileSerieTV Episode = Ui.Field<FileSerieTV>(Main, "File_LastSelected");
+            string Real = Episode.RealFileName, Dune = Episode.PathDune;
+            try
+            {
+                Assert.Equal(Path.GetFileName(New), Ui.Field<Label>(Main, "labelPathStreamEpisodeConseil").Text);
+                Dialogs.Answer = DialogResult.Yes;
+                Ui.Raise(Main, "labelPathStreamEpisodeConseil_Click");
+                Assert.True(File.Exists(New) && !File.Exists(Old));
+                Assert.Equal("2", File.ReadAllText(Path.ChangeExtension(New, ".srt")));
+                Assert.Contains(BaseDeDonnees.FileSerieTV_Find_All(), F => F.FullPath == Episode.FullPath && F.FullPath.EndsWith("Fog Harbour S01E02 - Low Tide.mkv"));
+            }
+            finally
+            {
+                Dialogs.Answer = DialogResult.No;
+                File.Delete(Path.ChangeExtension(New, ".srt"));
+                File.Delete(Path.ChangeExtension(Old, ".srt"));
+                if (File.Exists(New))
+                {
+                    File.Move(New, Old);
+                    Episode.FullPath = Old;
+                    Episode.RealFileName = Real;
+                    Episode.PathDune = Dune;
+                    BaseDeDonnees.FileSerieTV_Update(Episode);
+                }
+            }
+        }
     }
 }

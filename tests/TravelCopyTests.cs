@@ -57,6 +57,7 @@ namespace MyDuneVideo.Tests
         [Fact]
         public void TheProgressWindowReportsItsCancel()
         {
+            FrmMain Main = Program.Main;
             AffInfo Info = Scanne.FenetreInfo;
             Info.labelInfo1Text = "Copying 1 / 3";
             Info.Show();
