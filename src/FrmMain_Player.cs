@@ -155,7 +155,8 @@ namespace MyDuneVideo
         {
             UISync.Execute(() =>
             {
-                // Un arrêt qui précède une nouvelle lecture (Open) ne cache pas celle-ci.
+                // A stop raised by the Open of a new play does not hide it; a stopped player has
+                // no media left to pause or seek.
                 if (m_player.IsPlaying) return;
                 m_media = null;
                 Player_Paused = false;
