@@ -155,6 +155,10 @@ namespace MyDuneVideo
         {
             UISync.Execute(() =>
             {
+                // A stop raised by the Open of a new play does not hide it; a stopped player has
+                // no media left to pause or seek.
+                if (m_player.IsPlaying) return;
+                m_media = null;
                 Player_Paused = false;
                 Player_trackBarTimeCode.Value = 0;
                 trackBar1.Value = 0;
