@@ -382,7 +382,7 @@ namespace MyDuneVideo
 											z_n += " " + z_date;
 										}
 
-										string full = fi.DirectoryName + "\\" + z_n + fi.Extension;
+										string full = System.IO.Path.Combine(fi.DirectoryName, z_n + fi.Extension);
 										// The suggested name is offered only when no file with
 										// that name already exists. It is also only shown for
 										// plain files; DVD and Blu-ray folders are excluded.

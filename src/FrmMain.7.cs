@@ -943,7 +943,7 @@ namespace MyDuneVideo
 
                             if (System.IO.File.Exists(fi.DirectoryName + @"\" + labelPathStreamEpisodeConseil.Text))
                             {
-                                File_LastSelected.FullPath = fi.DirectoryName + @"\" + labelPathStreamEpisodeConseil.Text;
+                                File_LastSelected.FullPath = System.IO.Path.Combine(fi.DirectoryName, labelPathStreamEpisodeConseil.Text);
                                 labelPathStreamEpisode.Text = File_LastSelected.FullPath;
                                 // PathDune is changed by text replace of the old file name, so
                                 // only those occurrences change.

@@ -25,6 +25,8 @@ namespace MyDuneVideo.Tests
             try
             {
                 Assert.Equal("Station 2077 2016.mp4", Suggested.Text);
+                // The new path is the one a scan finds, so a rescan doesn't add the film again.
+                Assert.Equal(New, Tag);
                 Dialogs.Answer = DialogResult.Yes;
                 Ui.Raise(Main, "labelNameConseil_Click");
                 Assert.True(File.Exists(New) && !File.Exists(Old));
@@ -64,7 +66,7 @@ namespace MyDuneVideo.Tests
                 Ui.Raise(Main, "labelPathStreamEpisodeConseil_Click");
                 Assert.True(File.Exists(New) && !File.Exists(Old));
                 Assert.Equal("2", File.ReadAllText(Path.ChangeExtension(New, ".srt")));
-                Assert.Contains(BaseDeDonnees.FileSerieTV_Find_All(), F => F.FullPath == Episode.FullPath && F.FullPath.EndsWith("Fog Harbour S01E02 - Low Tide.mkv"));
+                Assert.Contains(BaseDeDonnees.FileSerieTV_Find_All(), F => F.FullPath == New);
             }
             finally
             {
