@@ -21,9 +21,6 @@ namespace MyDuneVideo.Tests
 
         static void Export(FrmMain Main)
         {
-            // xunit runs a shadow copy of the program; its log4net.config stays beside the build.
-            string Shadow = Path.Combine(Path.GetDirectoryName(typeof(FrmMain).Assembly.Location), "log4net.config");
-            if (!File.Exists(Shadow)) File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "log4net.config"), Shadow);
             Assert.Equal("False", Init.ExportOptions.GetAttributeValue("OffPcAfterExport"));
             Ui.Click(Main, "exportToolStripMenuItem");
         }
