@@ -24,10 +24,10 @@ namespace MyDuneVideo
         //Sauve la configuartion
         private void button_Ok_Click(object sender, EventArgs e)
         {
-           // Writes every page back to the configuration, then hides the form instead of closing
-           // it, so the instance can be shown again.
+           // Writes every page back to the configuration, then ends the dialog. Close only hides
+           // a modal form; Hide alone leaves the owner disabled under Mono.
            SauveConfig();
-            Hide();
+            Close();
         }
 
         //Ne tient pas compte des changements
@@ -35,7 +35,7 @@ namespace MyDuneVideo
         {           
             // Nothing is written here. Folder changes and the language were already saved when
             // they were made.
-            Hide();
+            Close();
         }
 
         //Applique la langue
@@ -811,6 +811,7 @@ namespace MyDuneVideo
                     // accept alongside the names.
                     Init.DossiersOptions.SetAttributeValue("Type" + (zz + 1).ToString(), itemX.ImageIndex.ToString());
                     Init.DossiersOptions.SetAttributeValue("Dune" + (zz + 1).ToString(), itemX.SubItems[2].Text.ToString());
+                    Init.DossiersOptions.SetAttributeValue("Checked" + (zz + 1).ToString(), itemX.Checked.ToString());
                 }
                 // The count must match the rewritten suffixes, or FillListViewDossier reads
                 // missing or stale entries.

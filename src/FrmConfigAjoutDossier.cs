@@ -78,7 +78,7 @@ namespace MyDuneVideo
                                 if (Init.DossiersOptions.GetAttributeValue("Path" + i.ToString()) == folderBrowserDialog1.SelectedPath)
                                 {
                                     MessageBox.Show("Path exist already in your collection !");
-                                    this.Hide();
+                                    this.Close();
                                     return;
                                 }
                             }
@@ -97,13 +97,13 @@ namespace MyDuneVideo
 
                 // This also runs when the folder no longer exists, so the form closes without
                 // saving.
-                this.Hide();
+                this.Close();
             }
         }
 
         private void button_Cancel_Click(object sender, EventArgs e)
         {
-            this.Hide();
+            this.Close();
         }
 
 

@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using TMDbLib.Objects.People;
+using Xunit;
+
+namespace MyDuneVideo.Tests
+{
+    [Collection("Program")]
+    public class SettingsTests
+    {
+        readonly ProgramFixture Program;
+        public SettingsTests(ProgramFixture Program) { this.Program = Program; }
+
+        /// <summary>
+        /// Clicks Opener on Owner and, once the modal dialog T shows, lets the user do Act in it.
+        /// A failure inside closes the dialog and is thrown here.
+        /// </summary>
+        static void Dialog<T>(Form Owner, string Opener, Action<T> Act) where T : Form
+        {
+            Exception Failure = null;
+            Timer Wait = new Timer { Interval = 50 };
+            Wait.Tick += (s, e) =>
+            {
+                T Shown = Application.OpenForms.OfType<T>().FirstOrDefault(F => F.Visible);
+                if (Shown == null) return;
+                Wait.Dispose();
+                try { Act(Shown); }
+                catch (Exception Ex) { Failure = Ex; Shown.Close(); }
+            };
+            Wait.Start();
+            Ui.Click(Owner, Opener);
+            if (Failure != null) throw new Exception("In " + typeof(T).Name, Failure);
+        }
+
+        static void Page(FrmConfig F, string Name)
+        {
+            Ui.Field<TabControl>(F, "tabControlDivers").SelectedTab = Ui.Field<TabPage>(F, Name);
+            Ui.Pump();
+        }
+
+        static string Saved(string Node, string Attribute)
+        {
+            XElement E = XElement.Load(Path.Combine(Init.FolderDatas, "config.xml")).Element(Node);
+            return Attribute == null ? E.Value : (string)E.Attribute(Attribute);
+        }
+
+        [Fact]
+        public void SettingsOpenFromTheMenuOkSavesThemAndCancelDoesNot()
+        {
+            FrmMain Main = Program.Main;
+            string Ignored = Init.FindOptions.GetAttributeValue("IgnoreFind");
+            try
+            {
+                Dialog<FrmConfig>(Main, "MenuItemConfig", F =>
+                {
+                    // The stored Dune address answers the ping: its name is shown.
+                    TextBox IP = Ui.Field<TextBox>(F, "textBoxIP");
+                    Assert.Equal("127.0.0.1", IP.Text);
+                    Assert.True(Ui.Field<Label>(F, "labelMacAddress").Visible);
+                    Assert.StartsWith("Name: ", Ui.Field<Label>(F, "labelNameDune").Text);
+                    IP.Text = "10.1";
+                    Assert.True(Ui.Field<Label>(F, "labelValideAddressIP").Visible);
+                    IP.Text = "127.0.0.1";
+                    Assert.False(Ui.Field<Label>(F, "labelValideAddressIP").Visible);
+
+                    Assert.Equal("Original", Ui.Field<ComboBox>(F, "comboBoxTemplates").Text);
+                    Page(F, "tabPageOptonsFind");
+                    Ui.Field<TextBox>(F, "textBoxIgnoreWordAdd").Text = "remastered";
+                    Ui.Click(F, "buttonIgnoreWordAdd");
+                    Ui.Field<CheckBox>(F, "checkBoxPlayEpisodesFollowing").Checked = true;
+                    Ui.Click(F, "button_Ok");
+                });
+                Assert.True(Main.Enabled);
+                Assert.Contains("remastered", Saved("FindOptions", "IgnoreFind").Split(';'));
+                Assert.Equal("True", Saved("SeriesOptions", "PlayEpisodesFollowing"));
+                Assert.Equal("127.0.0.1", Saved("Dune", null));
+
+                Dialog<FrmConfig>(Main, "MenuItemConfig", F =>
+                {
+                    Assert.True(Ui.Field<CheckBox>(F, "checkBoxPlayEpisodesFollowing").Checked);
+                    Ui.Field<CheckBox>(F, "checkBoxPlayEpisodesFollowing").Checked = false;
+                    Ui.Click(F, "button_Cancel");
+                });
+                Assert.True(Main.Enabled);
+                Assert.Equal("True", Saved("SeriesOptions", "PlayEpisodesFollowing"));
+            }
+            finally
+            {
+                Init.FindOptions.SetAttributeValue("IgnoreFind", Ignored);
+                Init.FindOptions.UpdateNode();
+                Init.SeriesOptions.SetAttributeValue("PlayEpisodesFollowing", "False");
+                Init.SeriesOptions.UpdateNode();
+            }
+        }
+
+        [Fact]
+        public void WatchedFoldersAreAddedEditedTickedAndRemoved()
+        {
+            FrmMain Main = Program.Main;
+            string Extra = Path.Combine(ProgramFixture.Root, "Library", "Extra");
+            Directory.CreateDirectory(Extra);
+            string Tail = Extra.Substring(Path.GetPathRoot(Extra).Length).Replace('\\', '/');
+            try
+            {
+                Dialog<FrmConfig>(Main, "MenuItemConfig", F =>
+                {
+                    Page(F, "tabPageFolder");
+                    ListView Folders = Ui.Field<ListView>(F, "listViewDossiers");
+                    Dialogs.Answer = DialogResult.Yes;
+                    Dialog<FrmConfigAjoutDossier>(F, "button_Add_Folder", Add =>
+                    {
+                        Add.folderBrowserDialog1.SelectedPath = Extra;
+                        Add.textBoxDossier.Text = Extra;
+                        Add.comboBoxCheminDune.Text = "storage_name://{ name }/" + Tail;
+                        Assert.False(Add.button_Ok.Enabled);
+                        Add.comboBoxCheminDune.Text = "storage_name://Media/" + Tail;
+                        Ui.Click(Add, "button_Ok");
+                    });
+                    Assert.Equal(new[] { "Path3", Extra, "Dune3", "storage_name://Media/" + Tail, "Checked3", "True" },
+                        new[] { "Path3", Init.DossiersOptions.GetAttributeValue("Path3"), "Dune3", Init.DossiersOptions.GetAttributeValue("Dune3"), "Checked3", Init.DossiersOptions.GetAttributeValue("Checked3") });
+                    Assert.Equal(3, Folders.Items.Count);
+
+                    Folders.Items[2].Selected = true;
+                    Dialog<FrmConfigAjoutDossier>(F, "buttonEditFolder", Edit =>
+                    {
+                        Assert.Equal("storage_name://Media/" + Tail, Edit.comboBoxCheminDune.Text);
+                        Edit.comboBoxCheminDune.Text = "storage_name://Media/Extra";
+                        Ui.Click(Edit, "button_Ok");
+                    });
+                    Assert.Equal("storage_name://Media/Extra", Init.DossiersOptions.GetAttributeValue("Dune3"));
+
+                    Folders.Items[1].Checked = false;
+                    Assert.Equal("False", Init.DossiersOptions.GetAttributeValue("Checked2"));
+
+                    // Removing a folder keeps the database (No) and the other folders as they were.
+                    Dialogs.Answer = DialogResult.No;
+                    Folders.Items[2].Selected = true;
+                    Ui.Click(F, "buttonRemoveFolder");
+                    Assert.Equal("2", Init.DossiersOptions.Value);
+                    Assert.Null(Init.DossiersOptions.GetAttributeValue("Path3"));
+                    Assert.Equal(new[] { "True", "False" }, new[] { Init.DossiersOptions.GetAttributeValue("Checked1"), Init.DossiersOptions.GetAttributeValue("Checked2") });
+                    Folders.Items[1].Checked = true;
+                    Ui.Click(F, "button_Ok");
+                });
+                Assert.Equal("True", Saved("DossiersOptions", "Checked2"));
+                Assert.Equal(Program.Series, Saved("DossiersOptions", "Path2"));
+            }
+            finally
+            {
+                Dialogs.Answer = DialogResult.No;
+            }
+        }
+
+        [Fact]
+        public void TheLanguageTheFilterMemoryAndTheCleaningButtonsOfTheVariousPage()
+        {
+            FrmMain Main = Program.Main;
+            string Screen = Path.Combine(Init.FolderCacheExportFilms, "Base_1_0.jpg");
+            File.WriteAllText(Screen, "");
+            int People = BaseDeDonnees.Person_FindAll("num <> 0 ").Length;
+            BaseDeDonnees.Person_Add(new Person { Id = 990001, Name = "Nobody Filmed", Credits = new MovieCredits { Cast = new List<MovieRole> { new MovieRole { Id = 990002, OriginalTitle = "Nowhere" } }, Crew = new List<MovieJob>() } });
+            try
+            {
+                Dialog<FrmConfig>(Main, "MenuItemConfig", F =>
+                {
+                    Page(F, "tabPageOthers");
+                    ComboBox Languages = Ui.Field<ComboBox>(F, "comboBoxLanguages");
+                    Languages.SelectedIndex = Languages.Items.Cast<object>().ToList().FindIndex(L => L.ToString() == "French");
+                    Assert.Equal("Annuler", Ui.Field<Button>(F, "button_Cancel").Text);
+                    Assert.Equal("FR", Saved("OptionLanguage", null));
+                    Languages.SelectedIndex = Languages.Items.Cast<object>().ToList().FindIndex(L => L.ToString() == "English");
+                    Assert.Equal("Cancel", Ui.Field<Button>(F, "button_Cancel").Text);
+
+                    Dialogs.Answer = DialogResult.Yes;
+                    Ui.Click(F, "buttonClearExportFolder");
+                    Ui.Click(F, "buttonRemovePersonWithoutVideo");
+                    Ui.Field<CheckBox>(F, "RememberFilterscheckBox1").Checked = false;
+                    Ui.Click(F, "button_Ok");
+                });
+                Assert.Equal("EN", Saved("OptionLanguage", null));
+                Assert.False(File.Exists(Screen));
+                Assert.True(Directory.Exists(Init.FolderCacheExportFilms));
+                Assert.Null(BaseDeDonnees.Person_Find(990001).Person);
+                Assert.Equal(People, BaseDeDonnees.Person_FindAll("num <> 0 ").Length);
+
+                // Filters are no longer remembered.
+                string Remembered = Init.OthersOptions.GetAttributeValue("RememberFiltersValue");
+                Assert.Equal("-1", Saved("OthersOptions", "RememberFilters"));
+                Ui.Click(Main, "Adult_ToolStripMenuItem");
+                Assert.Equal(Remembered, Init.OthersOptions.GetAttributeValue("RememberFiltersValue"));
+            }
+            finally
+            {
+                Dialogs.Answer = DialogResult.No;
+                Init.OthersOptions.SetAttributeValue("RememberFilters", "0");
+                Init.OthersOptions.UpdateNode();
+                Init.RememberFiltersValue = 0;
+                Ui.Click(Main, "All_ToolStripMenuItem");
+            }
+        }
+    }
+}
