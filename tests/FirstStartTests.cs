@@ -38,6 +38,8 @@ namespace MyDuneVideo.Tests
             Ui.Pump();
             Result("Title", Main.Text);
             Result("Tree", Nodes(Ui.Field<TreeView>(Main, "treeViewInfo").Nodes).Select(N => N.Text).ToArray());
+            Result("Icons", new[] { "exportToolStripMenuItem", "MenuItemConfig", "scanneToolStripMenuItem", "filterToolStripMenuItem", "donationToolStripMenuItem" }
+                .All(Item => Ui.Field<ToolStripMenuItem>(Main, Item).Image != null));
             Result("NoExportChecked", Ui.Field<ToolStripMenuItem>(Main, "NoExport_ToolStripMenuItem").Checked);
             Main.Close();
             Ui.Pump();
@@ -67,6 +69,7 @@ namespace MyDuneVideo.Tests
             AppDomain Start = NewStart.Run(Root, NewStart.MainWindow);
             Assert.StartsWith("MyDuneVideo Beta V", (string)Start.GetData("Title"));
             Assert.Equal(new[] { "Films", "Series" }, ((string[])Start.GetData("Tree")).Where(T => T == "Films" || T == "Series"));
+            Assert.True((bool)Start.GetData("Icons"));
             Assert.Empty((string[])Start.GetData("Seen"));
 
             // Every attribute the code parses got a default it can parse.

@@ -25,7 +25,8 @@ namespace MyDuneVideo.Tests
             Timer Wait = new Timer { Interval = 50 };
             Wait.Tick += (s, e) =>
             {
-                T Shown = Application.OpenForms.OfType<T>().FirstOrDefault(F => F.Visible);
+                // Enabled: no message box of its own is open on it.
+                T Shown = Application.OpenForms.OfType<T>().FirstOrDefault(F => F.Visible && F.Enabled);
                 if (Shown == null) return;
                 Wait.Dispose();
                 try { Act(Shown); }
@@ -156,7 +157,7 @@ namespace MyDuneVideo.Tests
         }
 
         [Fact]
-        public void TheLanguageTheFilterMemoryAndTheCleaningButtonsOfTheVariousPage()
+        public void TheLanguageTheCleaningButtonsTheTravelsAndTheFilterMemory()
         {
             FrmMain Main = Program.Main;
             string Screen = Path.Combine(Init.FolderCacheExportFilms, "Base_1_0.jpg");
@@ -169,16 +170,20 @@ namespace MyDuneVideo.Tests
                 {
                     Page(F, "tabPageOthers");
                     ComboBox Languages = Ui.Field<ComboBox>(F, "comboBoxLanguages");
-                    Languages.SelectedIndex = Languages.Items.Cast<object>().ToList().FindIndex(L => L.ToString() == "French");
+                    Func<string, int> Language = Code => Languages.Items.Cast<object>().ToList().FindIndex(L => (string)L.GetType().GetProperty("Value").GetValue(L) == Code);
+                    Languages.SelectedIndex = Language("FR");
                     Assert.Equal("Annuler", Ui.Field<Button>(F, "button_Cancel").Text);
                     Assert.Equal("FR", Saved("OptionLanguage", null));
-                    Languages.SelectedIndex = Languages.Items.Cast<object>().ToList().FindIndex(L => L.ToString() == "English");
+                    Languages.SelectedIndex = Language("EN");
                     Assert.Equal("Cancel", Ui.Field<Button>(F, "button_Cancel").Text);
 
                     Dialogs.Answer = DialogResult.Yes;
                     Ui.Click(F, "buttonClearExportFolder");
                     Ui.Click(F, "buttonRemovePersonWithoutVideo");
                     Ui.Field<CheckBox>(F, "RememberFilterscheckBox1").Checked = false;
+                    Page(F, "tabPageVoyages");
+                    Dialog<FrmCopyUnSeenVideos>(F, "buttonTravel", Travel => Travel.Close());
+                    Assert.True(F.Enabled);
                     Ui.Click(F, "button_Ok");
                 });
                 Assert.Equal("EN", Saved("OptionLanguage", null));
