@@ -54,6 +54,8 @@ namespace MyDuneVideo.Tests
         {
             FrmMain Main = Program.Main;
             string Ignored = Init.FindOptions.GetAttributeValue("IgnoreFind");
+            string Original = Path.Combine(Init.FolderTemplates, "Original");
+            Media.CopyFolder(Original, Path.Combine(Init.FolderTemplates, "Copy"));
             try
             {
                 Dialog<FrmConfig>(Main, "MenuItemConfig", F =>
@@ -68,7 +70,9 @@ namespace MyDuneVideo.Tests
                     IP.Text = "127.0.0.1";
                     Assert.False(Ui.Field<Label>(F, "labelValideAddressIP").Visible);
 
-                    Assert.Equal("Original", Ui.Field<ComboBox>(F, "comboBoxTemplates").Text);
+                    ComboBox Template = Ui.Field<ComboBox>(F, "comboBoxTemplates");
+                    Assert.Equal("Original", Template.Text);
+                    Template.SelectedIndex = Template.FindStringExact("Copy");
                     Page(F, "tabPageOptonsFind");
                     Ui.Field<TextBox>(F, "textBoxIgnoreWordAdd").Text = "remastered";
                     Ui.Click(F, "buttonIgnoreWordAdd");
@@ -79,18 +83,29 @@ namespace MyDuneVideo.Tests
                 Assert.Contains("remastered", Saved("FindOptions", "IgnoreFind").Split(';'));
                 Assert.Equal("True", Saved("SeriesOptions", "PlayEpisodesFollowing"));
                 Assert.Equal("127.0.0.1", Saved("Dune", null));
+                Assert.Equal("Copy", Saved("TemplateActive", null));
+                Assert.EndsWith("\\Copy\\Template.xml", Templates.FullPathTemplateFile);
 
                 Dialog<FrmConfig>(Main, "MenuItemConfig", F =>
                 {
                     Assert.True(Ui.Field<CheckBox>(F, "checkBoxPlayEpisodesFollowing").Checked);
                     Ui.Field<CheckBox>(F, "checkBoxPlayEpisodesFollowing").Checked = false;
+                    Ui.Field<ComboBox>(F, "comboBoxTemplates").SelectedIndex = Ui.Field<ComboBox>(F, "comboBoxTemplates").FindStringExact("Original");
                     Ui.Click(F, "button_Cancel");
                 });
                 Assert.True(Main.Enabled);
                 Assert.Equal("True", Saved("SeriesOptions", "PlayEpisodesFollowing"));
+                Assert.Equal("Copy", Saved("TemplateActive", null));
             }
             finally
             {
+                Init.TemplateActive.Value = "Original";
+                Init.TemplateActive.SetAttributeValue("Path", Original);
+                Init.TemplateActive.UpdateNode();
+                Templates.PathTemplate = Original;
+                Templates.FullPathTemplateFile = Path.Combine(Original, "Template.xml");
+                Templates.Charge_Template();
+                Directory.Delete(Path.Combine(Init.FolderTemplates, "Copy"), true);
                 Init.FindOptions.SetAttributeValue("IgnoreFind", Ignored);
                 Init.FindOptions.UpdateNode();
                 Init.SeriesOptions.SetAttributeValue("PlayEpisodesFollowing", "False");
