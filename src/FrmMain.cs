@@ -405,7 +405,7 @@ namespace MyDuneVideo
             // Remember filters
             Init.RememberFiltersValue = Init.OthersOptions.GetAttributeValue("RememberFilters") == "-1" ? -1 : int.Parse(Init.OthersOptions.GetAttributeValue("RememberFiltersValue"));
             // int.Parse throws if RememberFiltersValue is missing or not numeric. A value of -1
-            // means no remembered filter, and the plain filter icon is shown instead.
+            // means no remembered filter: the tree loads with All and the plain filter icon.
             if (Init.RememberFiltersValue != -1)
             {
                 // The stored integer is cast straight to the enum with no range check. A number
@@ -414,7 +414,7 @@ namespace MyDuneVideo
                 CheckFilterMenu();            
             }
             else
-                filterToolStripMenuItem.Image = Icon_Filter;
+                CheckFilterMenu();
                 
             // Shown is raised only the first time the form is displayed, so this handler is
             // attached once. Moving it to an event that can fire again would attach it again and

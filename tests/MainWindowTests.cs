@@ -89,9 +89,19 @@ namespace MyDuneVideo.Tests
                 Assert.True((bool)Start.GetData("NoExportChecked"));
                 Assert.Contains((string[])Start.GetData("Seen"), S => S.Contains("Version 9.9.9.9") && S.Contains("Faster\r\nSmaller\r\n\r\n"));
                 AppDomain.Unload(Start);
+
+                // Filters not remembered: the next start shows all.
+                Init.OthersOptions.SetAttributeValue("RememberFilters", "-1");
+                Init.OthersOptions.UpdateNode();
+                Start = NewStart.Run(Path.Combine(ProgramFixture.Root, "Data"), NewStart.MainWindow);
+                Assert.Contains("Closing Time", (string[])Start.GetData("Tree"));
+                Assert.Contains("Station 2077", (string[])Start.GetData("Tree"));
+                AppDomain.Unload(Start);
             }
             finally
             {
+                Init.OthersOptions.SetAttributeValue("RememberFilters", "0");
+                Init.OthersOptions.UpdateNode();
                 File.WriteAllText(Served, Was);
                 BaseDeDonnees.DeleteVideo(Film);
                 Ui.Click(Main, "All_ToolStripMenuItem");
