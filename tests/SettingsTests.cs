@@ -76,11 +76,14 @@ namespace MyDuneVideo.Tests
                     Page(F, "tabPageOptonsFind");
                     Ui.Field<TextBox>(F, "textBoxIgnoreWordAdd").Text = "remastered";
                     Ui.Click(F, "buttonIgnoreWordAdd");
+                    Ui.Field<ListBox>(F, "listBoxIgnoreRecherche").SelectedItem = "dvdrip";
+                    Ui.Click(F, "buttonIgnoreWordDelete");
                     Ui.Field<CheckBox>(F, "checkBoxPlayEpisodesFollowing").Checked = true;
                     Ui.Click(F, "button_Ok");
                 });
                 Assert.True(Main.Enabled);
                 Assert.Contains("remastered", Saved("FindOptions", "IgnoreFind").Split(';'));
+                Assert.DoesNotContain("dvdrip", Saved("FindOptions", "IgnoreFind").Split(';'));
                 Assert.Equal("True", Saved("SeriesOptions", "PlayEpisodesFollowing"));
                 Assert.Equal("127.0.0.1", Saved("Dune", null));
                 Assert.Equal("Copy", Saved("TemplateActive", null));
