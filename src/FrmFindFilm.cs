@@ -15,7 +15,7 @@ namespace MyDuneVideo
         public Video TheVideo { get; set; }
         /// <summary>
         /// Set by a list selection and cleared to null by Cancel or a new search; it is read after
-        /// the form hides.
+        /// the form closes.
         /// </summary>
         public SearchMovie MovieSelected { get; set; }
         private List<SearchMovie> Result;
@@ -108,12 +108,12 @@ namespace MyDuneVideo
         private void buttonCancel_Click(object sender, EventArgs e)
         {
             MovieSelected = null;
-            this.Hide();
+            this.Close();
         }
 
         private void buttonSelect_Click(object sender, EventArgs e)
         {
-            this.Hide();
+            this.Close();
         }
     }
 }

@@ -71,7 +71,7 @@ namespace MyDuneVideo
                         {
                             PhotoDisplay.Resize(imageListPoster.ImageSize.Width, imageListPoster.ImageSize.Height, true, false);
                             ++Num;
-                            imageListPoster.Images.Add(PhotoDisplay.Image);
+                            imageListPoster.Images.Add(new Bitmap(PhotoDisplay.Image));
                             String Text = "";
                             Text += Result[i].Name;
                             if (Result[i].FirstAired.HasValue)
@@ -117,15 +117,15 @@ namespace MyDuneVideo
         private void buttonCancel_Click(object sender, EventArgs e)
         {
             ShowSelected = null;
-            // Hides rather than closes, so the instance and ShowSelected stay available to whoever
-            // opened the form.
-            this.Hide();
+            // Closes rather than hides: under Mono only a closed dialog enables its owner again;
+            // the instance and ShowSelected stay available to whoever opened the form.
+            this.Close();
         }
 
         private void buttonSelect_Click(object sender, EventArgs e)
         {
             // Keeps the ShowSelected set by the last selection.
-            this.Hide();
+            this.Close();
         }
 
 

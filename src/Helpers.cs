@@ -86,8 +86,7 @@ namespace MyDuneVideo
 			bool isBluray = false;
 			if (!String.IsNullOrEmpty(movieFilename))
 			{
-				// Only backslash separators match.
-				return Regex.Match(movieFilename, @"bdmv\\stream", RegexOptions.IgnoreCase).Success;
+				return Regex.Match(movieFilename, @"bdmv[\\/]stream", RegexOptions.IgnoreCase).Success;
 			}
 			return isBluray;
 		}
@@ -103,7 +102,7 @@ namespace MyDuneVideo
 			if (IsBlurayPath(movieFilename))
 			{
 				//Try to determine movie title based on directory name
-				Match matchFolder = Regex.Match(movieFilename, @"\\([^\\]*)\\bdmv\\stream\\", RegexOptions.IgnoreCase);
+				Match matchFolder = Regex.Match(movieFilename, @"[\\/]([^\\/]*)[\\/]bdmv[\\/]stream[\\/]", RegexOptions.IgnoreCase);
 				if (matchFolder.Success)
 				{
 					return matchFolder.Groups[1].Value;
@@ -126,7 +125,7 @@ namespace MyDuneVideo
 			{
 				// Cuts everything from BDMV\STREAM onward and keeps the trailing backslash, giving
 				// D:\Films\Avatar\.
-				string rootDirectory = Regex.Replace(movieFilename, @"bdmv\\stream\\(.*)?", "", RegexOptions.IgnoreCase).Trim();
+				string rootDirectory = Regex.Replace(movieFilename, @"bdmv[\\/]stream[\\/](.*)?", "", RegexOptions.IgnoreCase).Trim();
 				return rootDirectory;
 			}
 			else
@@ -148,8 +147,7 @@ namespace MyDuneVideo
 			bool isDVD = false;
 			if (!String.IsNullOrEmpty(movieFilename))
 			{
-				// Requires a backslash after VIDEO_TS.
-				return Regex.Match(movieFilename, @"video_ts\\", RegexOptions.IgnoreCase).Success;
+				return Regex.Match(movieFilename, @"video_ts[\\/]", RegexOptions.IgnoreCase).Success;
 			}
 			return isDVD;
 		}

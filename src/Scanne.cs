@@ -367,7 +367,7 @@ namespace MyDuneVideo
                         NameForFind =
                             RemoveStringForFind(Helpers.GetDVDMovieFolderName(FullPath, NameFile));
                         var di = new DirectoryInfo(Path.GetDirectoryName(FullPath));
-                        FileInfo[] rgFiles = di.GetFiles("*.ifo", SearchOption.TopDirectoryOnly);
+                        FileInfo[] rgFiles = di.GetFiles("*.IFO", SearchOption.TopDirectoryOnly);
 
                         if (rgFiles.Length > 0)
                         {

@@ -101,7 +101,7 @@ namespace MyDuneVideo.MKVInfo
 								}
 								reader.LeaveContainer();
 							}
-							if (reader.ElementId == MatroskaDtd.Tracks.Identifier)
+							else if (reader.ElementId == MatroskaDtd.Tracks.Identifier)
 							{
 								TreeTrack = true;
 								reader.EnterContainer();
@@ -234,6 +234,7 @@ namespace MyDuneVideo.MKVInfo
 															}
 														}
 														reader.LeaveContainer();
+														continue;
 													}
 												}
 
@@ -340,7 +341,7 @@ namespace MyDuneVideo.MKVInfo
 													}
 													reader.LeaveContainer();
 												}
-												if (reader.ElementId == MatroskaDtd.Tracks.TrackEntry.Audio.Identifier)
+												else if (reader.ElementId == MatroskaDtd.Tracks.TrackEntry.Audio.Identifier)
 												{
 													reader.EnterContainer();
 													while (reader.ReadNext())
