@@ -54,6 +54,8 @@ namespace MyDuneVideo
 		public void Show()
 		{
 			if (t.IsAlive == false) {
+				// Cleared here, before the caller reads it, as well as by the new thread.
+				CancelRequette = false;
 				t = new System.Threading.Thread(new System.Threading.ThreadStart(LoopThread));
 				t.Name = "Info";
 				t.Start();	

@@ -71,7 +71,7 @@ namespace MyDuneVideo
                         {
                             PhotoDisplay.Resize(imageListPoster.ImageSize.Width, imageListPoster.ImageSize.Height, true, false);
                             ++Num;
-                            imageListPoster.Images.Add(new Bitmap(PhotoDisplay.Image));
+                            imageListPoster.Images.Add(PhotoDisplay.Image);
                             String Text = "";
                             Text += Result[i].Name;
                             if (Result[i].FirstAired.HasValue)

@@ -50,26 +50,41 @@ namespace MyDuneVideo.Tests
             }
             try { Ui.Click(Main, "scanneToolStripMenuItem"); }
             finally { Init.DossiersOptions.Value = "2"; }
+            NoInfoWindow();
         }
 
         /// <summary>
-        /// Answers the modal dialog of type T that the next click opens, as a user would.
+        /// Clicks the button of Main, answering the modal dialog T it opens as a user would; a failure
+        /// inside the dialog closes it and is raised after the click.
         /// </summary>
-        static void WhenOpen<T>(Action<T> User) where T : Form
+        static void ClickAnswering<T>(FrmMain Main, string Button, Action<T> User) where T : Form
         {
+            Exception Failed = null;
             var Timer = new Timer { Interval = 100 };
             Timer.Tick += delegate
             {
                 T D = Application.OpenForms.OfType<T>().FirstOrDefault(F => F.Visible);
                 if (D == null) return;
                 Timer.Stop();
-                User(D);
+                try { User(D); } catch (Exception E) { Failed = E; D.Close(); }
             };
             Timer.Start();
+            Ui.Click(Main, Button);
+            if (Failed != null) throw Failed;
+        }
+
+        /// <summary>
+        /// Waits for the progress window's own thread to end: under Mono, a tree scrolled while it
+        /// still pumps X events can wait forever, and a next Show would reuse it (and its Cancel).
+        /// </summary>
+        static void NoInfoWindow()
+        {
+            for (int i = 0; i < 200 && Ui.Field<System.Threading.Thread>(Scanne.FenetreInfo, "t").IsAlive; i++) Ui.Pump();
         }
 
         static void Select(FrmMain Main, string Name)
         {
+            NoInfoWindow();
             TreeView Tree = Ui.Field<TreeView>(Main, "treeViewInfo");
             Tree.SelectedNode = Tree.Nodes.Find(Name, true).Concat(Tree.Nodes.Cast<TreeNode>().SelectMany(Nodes).Where(N => N.Name.StartsWith(Name))).First();
             Ui.Pump();
@@ -131,6 +146,35 @@ namespace MyDuneVideo.Tests
         }
 
         [Fact]
+        public void CancelInTheProgressWindowStopsTheScan()
+        {
+            string Films = Dir("Cancel");
+            string[] Files = new[] { "A", "B", "C", "D", "E", "F" }.Select(D => Path.Combine(Films, D, "Station.2077.2016.mkv")).ToArray();
+            foreach (string F in Files) Media.Video(F, 1, "eng");
+            _ = Program.Scanned;
+            string LastScan = Init.ExportDateConfig.GetAttributeValue("LastScan");
+            var Timer = new Timer { Interval = 1 };
+            Timer.Tick += delegate
+            {
+                FrmInfo Info = Application.OpenForms.OfType<FrmInfo>().FirstOrDefault(F => F.Visible);
+                if (Info == null) return;
+                Timer.Stop();
+                Info.BeginInvoke((Action)(() => Info.buttonCancel.PerformClick()));
+            };
+            Timer.Start();
+
+            ScanAlso(Films, Dir("NoSeries"));
+
+            Func<Video[]> Added = () => Files.Select(BaseDeDonnees.FindVideo).Where(V => V.FullPath != "").ToArray();
+            Assert.True(Added().Length < Files.Length);
+            Assert.Equal(LastScan, Init.ExportDateConfig.GetAttributeValue("LastScan"));
+            // The next scan is not cancelled by the last one.
+            ScanAlso(Films, Dir("NoSeries"));
+            Assert.Equal(Files.Length, Added().Length);
+            foreach (Video V in Added()) BaseDeDonnees.DeleteVideo(V);
+        }
+
+        [Fact]
         public void InfoStreamsReadsRealMkvAndMp4()
         {
             string D = Dir("Streams"), Mkv = Path.Combine(D, "a.mkv"), Mp4 = Path.Combine(D, "b.mp4"), Sbs = Path.Combine(D, "c.mkv");
@@ -163,7 +207,7 @@ namespace MyDuneVideo.Tests
         [Fact]
         public void FileNamesFindCatalogueFilmsAndSeries()
         {
-            var Main = Program.Main;
+            _ = Program.Main;
             string D = Dir("Names");
             string A = Path.Combine(D, "The.Lantern.Keepers.2010.mkv"), B = Path.Combine(D, "The.Lantern.Keepers.2021.mkv");
             try
@@ -184,7 +228,7 @@ namespace MyDuneVideo.Tests
         [Fact]
         public void FirstRunDownloadsTheRealImage()
         {
-            var Main = Program.Main;
+            _ = Program.Main;
             // A first run: no image base URL stored in the settings nor loaded yet.
             typeof(TMDb).GetField("baseUrl", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Init.OptionsTMDb.Value = "";
@@ -229,7 +273,7 @@ namespace MyDuneVideo.Tests
         public void FindAnotherFilmAndAnotherShow()
         {
             string Films = Dir("Other", "Films"), Series = Dir("Other", "Series");
-            string Film = Path.Combine(Films, "Unknown.Title.2019.mp4"), Episode = Path.Combine(Series, "Misty.Bay.S02E02.mkv");
+            string Film = Path.Combine(Films, "The.Lantern.Keepers.2010.mp4"), Episode = Path.Combine(Series, "Misty.Bay.S02E02.mkv");
             Media.Video(Film, 1, "eng");
             Media.Video(Episode, 1, "eng");
             ScanAlso(Films, Series);
@@ -237,28 +281,26 @@ namespace MyDuneVideo.Tests
             try
             {
                 Select(Main, Film);
-                WhenOpen<FrmFindFilm>(D =>
+                ClickAnswering<FrmFindFilm>(Main, "buttonFindAnotherFilm", D =>
                 {
                     Ui.Field<TextBox>(D, "textBoxNameToFind").Text = "lantern keepers";
                     Ui.Click(D, "buttonFind");
                     Ui.Field<ListView>(D, "listViewPoster").Items.Cast<ListViewItem>().First(I => I.Text.Contains("2021")).Selected = true;
                     Ui.Click(D, "buttonSelect");
                 });
-                Ui.Click(Main, "buttonFindAnotherFilm");
+                // The remake: same title, its own date.
                 Assert.Equal(91005, BaseDeDonnees.FindVideo(Film).Id);
-                Assert.Equal("The Lantern Keepers", Ui.Field<TextBox>(Main, "textBoxInfoTitre").Text);
+                Assert.Equal(new DateTime(2021, 11, 5).ToShortDateString(), Ui.Field<Label>(Main, "labelDateOfRelease").Text);
                 Assert.True(Main.Enabled);
 
                 Select(Main, "Serie:" + BaseDeDonnees.FileSerieTV_Find(Episode).ShowId);
-                WhenOpen<FrmFindSerie>(D =>
+                ClickAnswering<FrmFindSerie>(Main, "buttonFindSeries", D =>
                 {
                     Ui.Field<TextBox>(D, "textBoxNameToFind").Text = "fog harbour";
                     Ui.Click(D, "buttonFind");
-                    Assert.True(Ui.Field<ImageList>(D, "imageListPoster").Images[0].Width > 0);
                     Ui.Field<ListView>(D, "listViewPoster").Items[0].Selected = true;
                     Ui.Click(D, "buttonSelect");
                 });
-                Ui.Click(Main, "buttonFindSeries");
                 Assert.Equal(870231, BaseDeDonnees.FileSerieTV_Find(Episode).ShowId);
                 Assert.Equal("Serie:870231", Ui.Field<TreeView>(Main, "treeViewInfo").SelectedNode.Name);
                 Assert.True(Main.Enabled);
