@@ -36,6 +36,15 @@ namespace MyDuneVideo.Tests
         /// <summary>
         /// Scans once more through the Analysis menu with two more watched folders (films, series).
         /// </summary>
+        /// <summary>
+        /// Deletes the test's own films, and their nodes with them, so the shared tree stays as it was.
+        /// </summary>
+        void Forget(params Video[] Videos)
+        {
+            foreach (Video V in Videos) BaseDeDonnees.DeleteVideo(V);
+            typeof(FrmMain).GetMethod("ChargeTreeviewVideo", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Program.Main, null);
+        }
+
         void ScanAlso(string Films, string Series)
         {
             FrmMain Main = Program.Scanned;
@@ -141,7 +150,7 @@ namespace MyDuneVideo.Tests
             }
             finally
             {
-                foreach (Video V in new[] { Mkv, DvdFilm, BdFilm, IsoFilm }) BaseDeDonnees.DeleteVideo(V);
+                Forget(Mkv, DvdFilm, BdFilm, IsoFilm);
             }
         }
 
@@ -171,7 +180,7 @@ namespace MyDuneVideo.Tests
             // The next scan is not cancelled by the last one.
             ScanAlso(Films, Dir("NoSeries"));
             Assert.Equal(Files.Length, Added().Length);
-            foreach (Video V in Added()) BaseDeDonnees.DeleteVideo(V);
+            Forget(Added());
         }
 
         [Fact]
