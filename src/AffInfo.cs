@@ -64,14 +64,15 @@ namespace MyDuneVideo
 		}
 		
 		/// <summary>
-		/// Only raises the exit flag. The form is closed and disposed on its own thread at the end
-		/// of the loop.
+		/// Raises the exit flag and waits for the form to be closed and disposed on its own thread at
+		/// the end of the loop, so the caller's next window does not race with it.
 		/// </summary>
 		public void Close()
 		{
 			if (t.IsAlive == true)
 			{
 				askExitLoop = true;
+				t.Join();
 			}
 		}
 		
@@ -151,7 +152,6 @@ namespace MyDuneVideo
 				}catch {}
 				
 				FrmThread.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-				FrmThread.Refresh();
 				
 				if (FrmThread.Text != Text)
 				{

@@ -11,7 +11,8 @@ namespace MyDuneVideo.Tests
 {
     /// <summary>
     /// Another start of the program, in an AppDomain of its own (its own static state), on the data
-    /// root given; what it saw is read back with Result.
+    /// root given; what it saw is read back with Result. The domain is left loaded: unloading one
+    /// shuts libgdiplus down under Mono.
     /// </summary>
     public static class NewStart
     {
@@ -90,14 +91,13 @@ namespace MyDuneVideo.Tests
             File.Delete(Template);
             Start.DoCallBack(() => Templates.Charge_Template());
             Assert.Equal("Template", XElement.Load(Template).Name.LocalName);
-            AppDomain.Unload(Start);
         }
 
         [Fact]
         public void AFilmAndItsCreditsAreFoundAgainAfterSaveAndReload()
         {
             string Root = EmptyRoot();
-            AppDomain.Unload(NewStart.Run(Root, () =>
+            NewStart.Run(Root, () =>
             {
                 Init.Initialisation();
                 BaseDeDonnees.AddVideo(new Video("Night Train", "/films/Night.Train.1971.mkv", VideoBasic.LeType.Film) { Id = 4242, Overview = "A train.", PathDune = "storage_name://Media/Films/Night.Train.1971.mkv" });
@@ -108,7 +108,7 @@ namespace MyDuneVideo.Tests
                     Crew = new List<TMDbLib.Objects.General.Crew> { new TMDbLib.Objects.General.Crew { Id = 8, Name = "Bo Lind", Job = "Director" } }
                 });
                 BaseDeDonnees.Sauve_DB();
-            }));
+            });
             AppDomain Reload = NewStart.Run(Root, () =>
             {
                 Video Film = BaseDeDonnees.FindVideo("/films/Night.Train.1971.mkv");
@@ -118,7 +118,6 @@ namespace MyDuneVideo.Tests
             });
             Assert.Equal("Night Train|A train.|Film", Reload.GetData("Film"));
             Assert.Equal("Ada Stone|Unknown role|Bo Lind|Director", Reload.GetData("Credits"));
-            AppDomain.Unload(Reload);
         }
     }
 }

@@ -88,7 +88,6 @@ namespace MyDuneVideo.Tests
                 Assert.DoesNotContain("Station 2077", Tree);
                 Assert.True((bool)Start.GetData("NoExportChecked"));
                 Assert.Contains((string[])Start.GetData("Seen"), S => S.Contains("Version 9.9.9.9") && S.Contains("Faster\r\nSmaller\r\n\r\n"));
-                AppDomain.Unload(Start);
 
                 // Filters not remembered: the next start shows all.
                 Init.OthersOptions.SetAttributeValue("RememberFilters", "-1");
@@ -96,7 +95,6 @@ namespace MyDuneVideo.Tests
                 Start = NewStart.Run(Path.Combine(ProgramFixture.Root, "Data"), NewStart.MainWindow);
                 Assert.Contains("Closing Time", (string[])Start.GetData("Tree"));
                 Assert.Contains("Station 2077", (string[])Start.GetData("Tree"));
-                AppDomain.Unload(Start);
             }
             finally
             {

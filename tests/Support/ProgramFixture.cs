@@ -100,9 +100,6 @@ namespace MyDuneVideo.Tests
                 if (!scanned)
                 {
                     Ui.Click(Main, "scanneToolStripMenuItem");
-                    // The progress window runs on a thread of its own; under Mono a tree that
-                    // scrolls while it closes can wait on it.
-                    Ui.Field<Thread>(Scanne.FenetreInfo, "t").Join(10000);
                     scanned = true;
                 }
                 return Main;
