@@ -411,10 +411,8 @@ namespace MyDuneVideo
                 // The stored integer is cast straight to the enum with no range check. A number
                 // outside FilterTree.TheFilter is kept as it is.
                 FiltreTree.Filter = (FilterTree.TheFilter)Init.RememberFiltersValue;
-                CheckFilterMenu();            
             }
-            else
-                CheckFilterMenu();
+            CheckFilterMenu();
                 
             // Shown is raised only the first time the form is displayed, so this handler is
             // attached once. Moving it to an event that can fire again would attach it again and
