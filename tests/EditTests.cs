@@ -49,13 +49,43 @@ namespace MyDuneVideo.Tests
             }
         }
 
+        /// <summary>
+        /// A right-click on the box: the button's messages, as the window system sends them; then the
+        /// first item of the menu that opens.
+        /// </summary>
         static string Translate(FrmMain Main, string Box, string Text)
         {
-            Ui.Field<TextBox>(Main, Box).Text = Text;
+            TextBox Target = Ui.Field<TextBox>(Main, Box);
+            Target.Text = Text;
+            ContextMenuStrip Menu = Ui.Field<ContextMenuStrip>(Main, "contextMenuStripOverview");
+            BindingFlags Inner = BindingFlags.Instance | BindingFlags.NonPublic;
+            MethodInfo WndProc = typeof(TextBox).GetMethod("WndProc", Inner);
+            // Mono's text box menu of its own, where it opens in place of the strip, holds a modal loop
+            // that this timer ends.
+            var Guard = new System.Threading.Timer(delegate
+            {
+                Target.BeginInvoke((System.Action)delegate
+                {
+                    object Own = typeof(Control).GetField("context_menu", Inner).GetValue(Target);
+                    if (Own != null) Own.GetType().GetMethod("Hide", Inner).Invoke(Own, null);
+                });
+            }, null, 1000, System.Threading.Timeout.Infinite);
             Dico.Language = "FR";
-            try { Ui.Click(Main, "translateInToolStripMenuItem"); }
-            finally { Dico.Language = "EN"; }
-            return Ui.Field<TextBox>(Main, Box).Text;
+            try
+            {
+                foreach (int Msg in new[] { 0x204, 0x205 }) // WM_RBUTTONDOWN, WM_RBUTTONUP
+                {
+                    Message M = Message.Create(Target.Handle, Msg, (System.IntPtr)2, (System.IntPtr)(10 << 16 | 10));
+                    WndProc.Invoke(Target, new object[] { M });
+                }
+                Ui.Pump();
+                Assert.True(Menu.Visible);
+                Assert.Same(Target, Menu.SourceControl);
+                Menu.Items[0].PerformClick();
+                Menu.Close();
+            }
+            finally { Dico.Language = "EN"; Guard.Dispose(); }
+            return Target.Text;
         }
 
         [Fact]
@@ -66,6 +96,8 @@ namespace MyDuneVideo.Tests
             Assert.Equal("le nouveau film", Translate(Main, "textBoxInfoOverview", "the new film"));
             Selection.Select(Main, "Maren Holloway");
             Assert.Equal("an actor de le film", Translate(Main, "textBoxInfoPerson", "an actor of the film"));
+            Selection.Select(Main, "Serie:870231");
+            Assert.Equal("le nouveau film", Translate(Main, "textBoxInfoOverviewSerie", "the new film"));
         }
 
         static void Genre(FrmMain Main, string Item)
