@@ -164,6 +164,7 @@ namespace MyDuneVideo
                 trackBar1.Value = 0;
                 Player_lblTime.Text = label4.Text = ToolsVideo.SecondesToTimecode_HHMMSS(0);
                 Player_label_StatusLecture.Text = Dico.Trad("Stop");
+                if (IsFullScreenPreview) { ControlLecteurFullScreen_Click(this, EventArgs.Empty); }
                 ControlLecteur.Visible = false;
             });
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Declarations.Players;
 using Xunit;
@@ -76,6 +77,16 @@ namespace MyDuneVideo.Tests
             Ui.Raise(Main, "ControlLecteurFullScreen_Click");
             Pick.Node(Main, "The Lantern Keepers");
             Assert.Equal(Before, Preview.Bounds);
+
+            // A video stopped in full screen, by the strip's Stop, gives the window back with it.
+            MethodInfo OnClick = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+            Ui.Raise(Main, "Player_pictureBox_Play_Click");
+            OnClick.Invoke(Ui.Field<PictureBox>(Main, "ControlLecteurFullScreen"), new object[] { EventArgs.Empty });
+            Assert.Equal(Main.ClientSize, Preview.Size);
+            OnClick.Invoke(Ui.Field<PictureBox>(Main, "ControlLecteurStop"), new object[] { EventArgs.Empty });
+            Pick.Wait(() => Ui.Field<Label>(Main, "Player_label_StatusLecture").Text == "Stop");
+            Assert.Equal(Before, Preview.Bounds);
+            Assert.False(Ui.Field<bool>(Main, "IsFullScreenPreview"));
         }
     }
 
