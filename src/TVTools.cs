@@ -318,12 +318,11 @@ namespace MyDuneVideo
                         {
                             EpisodeXML LeTmpEpisode = new EpisodeXML();
                             // The freshly built EpisodeXML is discarded; the converted episode
-                            // itself is stored and added to the show.
+                            // itself is stored, and Episode_Update adds it to the stored show.
                             LeTmpEpisode = TheShows.Episodes[i1];
                             LeTmpEpisode.Extra = new Extra_of_Show();
                             LeTmpEpisode.Extra.DateAdded = DateTime.Now;
                             BaseDeDonnees.Episode_Update(LeTmpEpisode);
-                            LeShowEnCours.Episodes.Add(LeTmpEpisode);
                         }
                     }
 

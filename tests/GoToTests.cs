@@ -81,7 +81,7 @@ namespace MyDuneVideo.Tests
                 Selection.Reload();
                 Ep = BaseDeDonnees.Episode_Find(870231, 1, 2);
                 Assert.Equal(Fetched, new[] { Ep.Title, Ep.Description });
-                Assert.NotNull(BaseDeDonnees.Episode_Find(870231, 1, 3));
+                Assert.Single(BaseDeDonnees.Show_Find(870231).Episodes, E => E.SeasonNumber == 1 && E.EpisodeNumber == 3);
                 Assert.Equal(Fetched[0], Ui.Field<TextBox>(Main, "textBoxInfoTitreSerie").Text);
             }
         }
