@@ -1351,7 +1351,11 @@ namespace MyDuneVideo
             TheMultiCD.Id = (int)TheVideo.Id;
             // The container's general duration is used when known. Otherwise the duration of the
             // first video stream is used.
-            if (TheVideo.InfosVideo.GeneralInfo.DurationS != 0)
+            if (TheVideo.InfosVideo == null)
+            {
+                TheMultiCD.DurationSTotal = 0;
+            }
+            else if (TheVideo.InfosVideo.GeneralInfo.DurationS != 0)
             {
                 TheMultiCD.DurationSTotal = TheVideo.InfosVideo.GeneralInfo.DurationS;
             }
