@@ -63,7 +63,7 @@ namespace MyDuneVideo
                 catch
                 {
                     // On any failure the word maps to itself, so the English text is shown.
-                    this.LeDico.Add(Word, Word);
+                    this.LeDico[Word] = Word;
                     originalCase = Word;
                 }
             }
