@@ -2023,7 +2023,7 @@ namespace MyDuneVideo
 
                         // The person images are generated here only when the cache holds no actor
                         // image for this show at all.
-                        if (ShowExist0[i].ActorsInfos.Count > 0)
+                        if (ShowExist0[i].ActorsInfos != null && ShowExist0[i].ActorsInfos.Count > 0)
                         {
                             string tstAllActor = @"Serie_" + ShowExist0[i].Id.ToString() + @"_Actor_*.png";
                             DirectoryInfo di = new DirectoryInfo(Init.FolderCacheExportPeopleFilms);
@@ -2199,7 +2199,7 @@ namespace MyDuneVideo
                                         }
 
                                         //Charge la dernière image
-                                        if (episodeSeries.Image_FanartSelected!="" && episodeSeries.Image_FanartSelected != "http://thetvdb.com/banners/" && episodeSeries.EpisodeImage.IndexOf(@"\Export") > -1)
+                                        if (episodeSeries.Image_FanartSelected!="" && episodeSeries.Image_FanartSelected != "http://thetvdb.com/banners/" && episodeSeries.EpisodeImage != null && episodeSeries.EpisodeImage.IndexOf(@"\Export") > -1)
                                         {
                                             if (ShowAllThumbnails == true)
                                             {
@@ -2207,19 +2207,23 @@ namespace MyDuneVideo
                                             }
                                             else if (episodeSeries.EpisodeImage != "" && episodeSeries.EpisodeImage != "http://thetvdb.com/banners/")
                                             {
-                                                bool DownloadedImagePoster=false;
-                                                string im = TVTools.DownloadImageSerie(ShowExist0[i].Id, new Uri(episodeSeries.EpisodeImage), TVTools.TypeImageSerie.Poster, out DownloadedImagePoster);
-                                                if (ShowAllThumbnails==true) 
+                                                try
                                                 {
-                                                    Scanne.FenetreInfo.pictureBoxInfoBackgroundImage = new Bitmap(Dessin.ImageFromFile(im));
-                                                }
-                                                else
-                                                {
-                                                    if (DownloadedImagePoster==true)
+                                                    bool DownloadedImagePoster=false;
+                                                    string im = TVTools.DownloadImageSerie(ShowExist0[i].Id, new Uri(episodeSeries.EpisodeImage), TVTools.TypeImageSerie.Poster, out DownloadedImagePoster);
+                                                    if (ShowAllThumbnails==true) 
                                                     {
                                                         Scanne.FenetreInfo.pictureBoxInfoBackgroundImage = new Bitmap(Dessin.ImageFromFile(im));
                                                     }
+                                                    else
+                                                    {
+                                                        if (DownloadedImagePoster==true)
+                                                        {
+                                                            Scanne.FenetreInfo.pictureBoxInfoBackgroundImage = new Bitmap(Dessin.ImageFromFile(im));
+                                                        }
+                                                    }
                                                 }
+                                                catch {}
                                             }
                                         }
 
@@ -2831,15 +2835,14 @@ namespace MyDuneVideo
 
         /// <summary>
         /// Returns the shows whose upper-cased name starts with Letter, leaving out the search
-        /// entry (Id -1). Every name must be at least as long as Letter, because Substring is taken
-        /// without a length check.
+        /// entry (Id -1). A doubled quote in Letter is compared as a single quote.
         /// </summary>
         private static List<ShowXML> ShowExistWithLetter(List<ShowXML> ShowExist, string Letter)
         {
             List<ShowXML> iShowExist = new List<ShowXML>();
             for (int i = 0; i < ShowExist.Count;i++)
             {
-                if (ShowExist[i].Id != -1 && ShowExist[i].Name.ToUpper().Substring(0, Letter.Length) == Letter.ToUpper())
+                if (ShowExist[i].Id != -1 && ShowExist[i].Name.ToUpper().StartsWith(Letter.Replace("''", "'").ToUpper(), StringComparison.Ordinal))
                 {
                     iShowExist.Add(ShowExist[i]);
                 }
