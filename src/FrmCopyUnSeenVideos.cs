@@ -164,11 +164,10 @@ namespace MyDuneVideo
                                 item.Overview = EpisodeSerie.Description;
 
                                
-                                // Episodes are added in the Indeterminate state rather than
-                                // unchecked. The ItemCheck handler does not subtract Indeterminate
-                                // items from the counters, so later unchecking one does not
-                                // corrupt the totals.
-                                CheckState NotCopied = CheckState.Indeterminate;
+                                // Episodes are added unchecked, like films, so select-all, fill
+                                // and the copy loop treat them the same way and the counters
+                                // start from zero.
+                                CheckState NotCopied = CheckState.Unchecked;
                                 checkedListBoxFilm.Items.Add(item, NotCopied);
                             }
                         }
@@ -414,7 +413,7 @@ namespace MyDuneVideo
                         }
                         else
                         {
-                            if (checkedListBoxFilm.GetItemChecked(i))
+                            if (checkedListBoxFilm.GetItemCheckState(i) == CheckState.Checked)
                             {
                                 checkedListBoxFilm.SetItemChecked(i, false);
                                 CompteFile--;
@@ -854,7 +853,7 @@ namespace MyDuneVideo
                     }
             }
             // The list is rebuilt without check states, so every item comes back unchecked,
-            // including episodes that were added as Indeterminate. For that reason the counters
+            // including items that were Indeterminate. For that reason the counters
             // and the select-all button are reset here.
             checkedListBoxFilm.Items.Clear();
 

@@ -49,6 +49,34 @@ namespace MyDuneVideo.Tests
             Directory.Delete(Dest, true);
         }
 
+        [Fact]
+        public void CopiesTheUnseenEpisodesWhenAllAreSelected()
+        {
+            FrmMain Main = Program.Scanned;
+            string Dest = Path.Combine(ProgramFixture.Root, "TravelSeries");
+            Directory.CreateDirectory(Dest);
+            Pick.WhenShown(F => F is FrmCopyUnSeenVideos, Copy =>
+            {
+                Ui.Field<FolderBrowserDialog>(Copy, "folderBrowserDialog1").SelectedPath = Dest;
+                Pick.WhenShown(F => Buttons(F).Any(B => B.Text == "Make New Folder"), Browser => Buttons(Browser).First(B => B.Text == "OK").PerformClick());
+                Ui.Click(Copy, "buttonDestination");
+                Ui.Click(Copy, "buttonMultiSelect");
+                Ui.Click(Copy, "buttonCopyToDestination");
+                Copy.Close();
+            });
+            Ui.Click(Main, "buttonTest");
+
+            string[] Episodes = Directory.GetFiles(Program.Series).Where(F =>
+            {
+                FileSerieTV Episode = BaseDeDonnees.FileSerieTV_Find(F);
+                return Episode != null && BaseDeDonnees.Episode_Find(Episode.ShowId, Episode.SeasonNumber, Episode.EpisodeNumber).Extra.NotSeen;
+            }).ToArray();
+            Assert.NotEmpty(Episodes);
+            foreach (string F in Episodes)
+                Assert.Equal(File.ReadAllBytes(F), File.ReadAllBytes(Path.Combine(Dest, Path.GetFileName(F))));
+            Directory.Delete(Dest, true);
+        }
+
         static System.Collections.Generic.IEnumerable<Button> Buttons(Control Parent)
         {
             return Parent.Controls.OfType<Button>().Concat(Parent.Controls.Cast<Control>().SelectMany(Buttons));
