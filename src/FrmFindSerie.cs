@@ -86,7 +86,7 @@ namespace MyDuneVideo
                             }
                             Text = Text.Trim();
                             ListViewItem listViewItem = new ListViewItem(Text, Num);
-                            listViewItem.Tag = Num;
+                            listViewItem.Tag = i;
                             if (Result[i].Language != null)
                             {
                                 listViewItem.ToolTipText = Dico.Trad("Language: " + RavSoft.GoogleTranslator.Translator.LanguageEnumToIdentifierInverse(Result[i].Language));
