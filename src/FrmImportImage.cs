@@ -233,6 +233,9 @@ namespace MyDuneVideo
                     // Either way dragging ends, and the rectangle is left as drawn.
                     if (!ValidateSelection(_selection))
                     {
+                        error = true;
+                        buttonOk.Enabled = false;
+                        pictureBoxImport.Refresh();
                         _selecting = false;
                         return;
                     }
