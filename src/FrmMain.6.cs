@@ -275,7 +275,7 @@ namespace MyDuneVideo
 						else
 						{
 							PersonClass personClass = BaseDeDonnees.Person_Find(movieCreditsClass.Credits.Cast[i].Id);
-							if (personClass.Person.ProfilePath != null)
+							if (personClass.Person != null && personClass.Person.ProfilePath != null)
 							{
 								// Writes the recovered profile path into the cached credits, so
 								// the next fill can take the direct path.
