@@ -410,16 +410,17 @@ namespace MyDuneVideo.MKVInfo
 
 		/// <summary>
 		/// Returns the label of the first substring match, so check order matters:
-		/// "V_MPEG4/ISO/AVC" gives "MPEG-4 Visual" because MPEG4 is tested first. Without a match
+		/// "V_MPEG4/ISO/AVC" gives "AVC" because AVC is tested before MPEG4. Without a match
 		/// the input comes back uppercased. A null argument throws at ToUpper.
 		/// </summary>
 		public static string IdCodecToCodecImage(string IdCodec)
 		{
 			IdCodec = IdCodec.ToUpper();
 
-			if (IdCodec.IndexOf("MPEG4") > -1) return "MPEG-4 Visual";
+			if (IdCodec.IndexOf("AVC") > -1) return "AVC";
+			if (IdCodec.IndexOf("MPEG4") > -1 && IdCodec.IndexOf("AAC") == -1) return "MPEG-4 Visual";
 			if (IdCodec.IndexOf("MPEG1") > -1) return "MPEG1Video";
-			if (IdCodec.IndexOf("MPEG2") > -1) return "MPEG2Video";
+			if (IdCodec.IndexOf("MPEG2") > -1 && IdCodec.IndexOf("AAC") == -1) return "MPEG2Video";
 			if (IdCodec.IndexOf("REAL") > -1) return "RealVideo";
 
 			if (IdCodec.IndexOf("V_MS/VFW/FOURCC") > -1) return "MPEG-4 Visual";
