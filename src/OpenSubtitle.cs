@@ -100,10 +100,10 @@ namespace MyDuneVideo
                                 /*We read the file*/
                                 try
                                 {
-                                    // The downloaded file is read as Windows-1256 and written back
-                                    // as UTF-8, so the player gets one fixed encoding whatever
-                                    // codepage the file really used.
-                                    string text = File.ReadAllText(fileSub, System.Text.Encoding.GetEncoding("windows-1256"));
+                                    // The downloaded file is read as UTF-8 when it is valid UTF-8,
+                                    // otherwise in the ANSI codepage of the interface language, and
+                                    // written back as UTF-8, so the player gets one fixed encoding.
+                                    string text = ReadSubtitleText(fileSub);
                                     File.Delete(fileSub);
                                     // DoEvents keeps the window responsive between the delete and
                                     // the rewrite; the text is already in memory, so the file can
@@ -192,7 +192,7 @@ namespace MyDuneVideo
                                 /*We read the file*/
                                 try
                                 {
-                                    string text = File.ReadAllText(fileSub, System.Text.Encoding.GetEncoding("windows-1256"));
+                                    string text = ReadSubtitleText(fileSub);
                                     File.Delete(fileSub);
                                     System.Windows.Forms.Application.DoEvents();
                                     File.WriteAllText(fileSub, text, System.Text.Encoding.UTF8);
@@ -214,6 +214,20 @@ namespace MyDuneVideo
                 }
             
             return Ok;
+        }
+
+        private static string ReadSubtitleText(string fileSub)
+        {
+            try
+            {
+                new System.Text.UTF8Encoding(false, true).GetString(File.ReadAllBytes(fileSub));
+                return File.ReadAllText(fileSub, System.Text.Encoding.UTF8);
+            }
+            catch (System.Text.DecoderFallbackException)
+            {
+                int codePage = new System.Globalization.CultureInfo(Dico.Language.Replace("CN", "zh")).TextInfo.ANSICodePage;
+                return File.ReadAllText(fileSub, System.Text.Encoding.GetEncoding(codePage));
+            }
         }
     }
 }

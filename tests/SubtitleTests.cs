@@ -37,9 +37,12 @@ namespace MyDuneVideo.Tests
                 Assert.False(OpenSubtitle.DownloadSubTitleFilms(Ui.Field<Video>(Main, "VideoLastSelected"), true));
                 Assert.Equal("kept", File.ReadAllText(Film));
 
+                // A subtitle served in UTF-8 keeps its accents.
+                string Text = Served("fog_harbour.s01e01.fre.srt");
+                File.WriteAllText(Path.Combine(Program.WebData, "subtitles", "fog_harbour.s01e01.fre.srt"), Text, new UTF8Encoding(false));
                 Pick.Node(Main, "E01 : The Drowned Bell");
                 Ui.Click(Main, "buttonFindSubTitleSeries");
-                Assert.Equal(Served("fog_harbour.s01e01.fre.srt"), File.ReadAllText(Episode, Encoding.UTF8));
+                Assert.Equal(Text, File.ReadAllText(Episode, Encoding.UTF8));
                 File.WriteAllText(Episode, "kept");
                 Assert.False(OpenSubtitle.DownloadSubTitleSeries_Episode(Ui.Field<EpisodeXML>(Main, "Episode_LastSelected"), Ui.Field<FileSerieTV>(Main, "File_LastSelected"), true));
                 Assert.Equal("kept", File.ReadAllText(Episode));
