@@ -688,7 +688,7 @@ namespace MyDuneVideo
 
                             // Checked after Blu-ray, so an image that was not a Blu-ray is stored
                             // as a DVD.
-                            if (IsISO || IsDVD)
+                            if ((IsISO && !IsBluRay) || IsDVD)
                             {
                                 LaVideo1.Extra.typeVideo = Extra._typeVideo.DVD;
                             }
@@ -806,7 +806,7 @@ namespace MyDuneVideo
                             LaVideo.Extra.typeVideo = Extra._typeVideo.Blu_Ray;
                         }
 
-                        if (IsISO || IsDVD)
+                        if ((IsISO && !IsBluRay) || IsDVD)
                         {
                             LaVideo.Extra.typeVideo = Extra._typeVideo.DVD;
                         }
@@ -963,7 +963,7 @@ namespace MyDuneVideo
                                             FenetreInfo.labelInfo1Text = TVDBResult.Name + " : " + LeEpisode.Title;
                                             img.DisposeAndNull();
                                             img = null;
-                                            if (LeEpisode.EpisodeImage != "")
+                                            if (!string.IsNullOrEmpty(LeEpisode.EpisodeImage))
                                             {
                                                 img =
                                                     Dessin.ImageFromFile(TVTools.DownloadImageSerie(FileTV.ShowId,
