@@ -405,17 +405,16 @@ namespace MyDuneVideo
 				{
 					Movie movie = TMDb.FindFullMovie(frmFindFilm.MovieSelected.Id, "");
 					// When the overview is missing, it retries with the first production country's
-					// language and then with "EN". The results are not kept here; only the calls
-					// are made.
+					// language and then with "EN", and keeps the first one found.
 					if (movie.Overview == null)
 					{
 						if (movie.ProductionCountries != null)
 						{
 							if (movie.ProductionCountries.Count != 0)
 							{
-								if (TMDb.FindFullMovie(movie.Id, movie.ProductionCountries[0].Iso_3166_1).Overview == null)
+								if ((movie.Overview = TMDb.FindFullMovie(movie.Id, movie.ProductionCountries[0].Iso_3166_1).Overview) == null)
 								{
-									_ = TMDb.FindFullMovie(movie.Id, "EN").Overview;
+									movie.Overview = TMDb.FindFullMovie(movie.Id, "EN").Overview;
 								}
 							}
 						}

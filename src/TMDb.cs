@@ -179,8 +179,8 @@ namespace MyDuneVideo
                     if (FilmTrouve.Overview == null)
                         if (FilmTrouve.ProductionCountries != null)
                             if (FilmTrouve.ProductionCountries.Count > 0)
-                                if (FindFullMovie(FilmTrouve.Id, FilmTrouve.ProductionCountries[0].Iso_3166_1).Overview == null)
-                                    if (FindFullMovie(FilmTrouve.Id, "EN").Overview == null)
+                                if ((FilmTrouve.Overview = FindFullMovie(FilmTrouve.Id, FilmTrouve.ProductionCountries[0].Iso_3166_1).Overview) == null)
+                                    if ((FilmTrouve.Overview = FindFullMovie(FilmTrouve.Id, "EN").Overview) == null)
                                     { }
 
 

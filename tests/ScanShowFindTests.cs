@@ -290,6 +290,8 @@ namespace MyDuneVideo.Tests
             try
             {
                 Select(Main, Film);
+                // The remake has no French text: its English overview is kept.
+                Init.OptionLanguage.Value = "FR";
                 ClickAnswering<FrmFindFilm>(Main, "buttonFindAnotherFilm", D =>
                 {
                     Ui.Field<TextBox>(D, "textBoxNameToFind").Text = "lantern keepers";
@@ -299,6 +301,7 @@ namespace MyDuneVideo.Tests
                 });
                 // The remake: same title, its own date.
                 Assert.Equal(91005, BaseDeDonnees.FindVideo(Film).Id);
+                Assert.StartsWith("A retelling set in our days", BaseDeDonnees.FindVideo(Film).Overview);
                 Assert.Equal(new DateTime(2021, 11, 5).ToShortDateString(), Ui.Field<Label>(Main, "labelDateOfRelease").Text);
                 Assert.True(Main.Enabled);
 
@@ -316,6 +319,7 @@ namespace MyDuneVideo.Tests
             }
             finally
             {
+                Init.OptionLanguage.Value = "EN";
                 BaseDeDonnees.DeleteVideo(BaseDeDonnees.FindVideo(Film));
                 if (BaseDeDonnees.FileSerieTV_Find(Episode) != null) BaseDeDonnees.FileSerieTV_Delete(BaseDeDonnees.FileSerieTV_Find(Episode));
             }
