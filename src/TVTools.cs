@@ -376,10 +376,10 @@ namespace MyDuneVideo
                     }
                     #endregion
                     #region Image Fanart
-                    bool AjoutFanart = true;
+                    bool AjoutFanart = TheTvDBEpisodeInfo.EpisodeImage != null && TheTvDBEpisodeInfo.EpisodeImage.AbsoluteUri != "http://thetvdb.com/banners/";
                     // Adds the episode image to the image list only when it is not already
                     // present, and then makes it the selected fanart.
-                    for (int d = 0; d < EpisodeToUpdate.List_Images.Count; d++)
+                    for (int d = 0; AjoutFanart && d < EpisodeToUpdate.List_Images.Count; d++)
                     {
                         if (EpisodeToUpdate.List_Images[d].ToString() == TheTvDBEpisodeInfo.EpisodeImage.AbsoluteUri)
                         {
