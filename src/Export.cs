@@ -1913,14 +1913,17 @@ namespace MyDuneVideo
                                                 //Download
                                                 bool DownloadedActor_ = false;
                                                 Image imageActor = Dessin.ImageFromFile(TVTools.DownloadImageSerie(ShowExist0[i].ActorsInfos[j].Id, new Uri(ShowExist0[i].ActorsInfos[j].Image), TVTools.TypeImageSerie.Actor, out DownloadedActor_));
-                                                imageActor.Save(Init.FolderCachePeopleHD + @"\Import_" + ShowExist0[i].Id.ToString() + "_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
-                                                imageActor.Save(Init.FolderCachePeopleSD + @"\Import_" + ShowExist0[i].Id.ToString() + "_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
-                                                imageActor.DisposeAndNull();
-                                                imageActor = null;
+                                                if (imageActor != null)
+                                                {
+                                                    imageActor.Save(Init.FolderCachePeopleHD + @"\Import_" + ShowExist0[i].Id.ToString() + "_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                                                    imageActor.Save(Init.FolderCachePeopleSD + @"\Import_" + ShowExist0[i].Id.ToString() + "_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                                                    imageActor.DisposeAndNull();
+                                                    imageActor = null;
 
-                                                //Recherche en base
-                                                personTMDB.Person.ProfilePath = @"\Import_" + ShowExist0[i].Id.ToString() + "_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + ".jpg";
-                                                BaseDeDonnees.Person_Update(personTMDB, false);
+                                                    //Recherche en base
+                                                    personTMDB.Person.ProfilePath = @"\Import_" + ShowExist0[i].Id.ToString() + "_" + ShowExist0[i].ActorsInfos[j].Id.ToString() + ".jpg";
+                                                    BaseDeDonnees.Person_Update(personTMDB, false);
+                                                }
                                             }
                                         }
                                     }

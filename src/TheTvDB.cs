@@ -171,12 +171,15 @@ namespace MyDuneVideo
                             if (Person.Person != null && Person.Person.ProfilePath == null && ListActor[i].Image != null)
                             {
                                 Image ImageActer = Dessin.ImageFromFile(TVTools.DownloadImageSerie(ShowId, new Uri(ListActor[i].Image), TVTools.TypeImageSerie.Actor, out DummyBool));
-                                ImageActer.Save(Init.FolderCachePeopleHD + "\\Import_" + ShowId.ToString() + "_" + Person.Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
-                                ImageActer.Save(Init.FolderCachePeopleSD + "\\Import_" + ShowId.ToString() + "_" + Person.Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
-                                ImageActer.DisposeAndNull();
-                                ImageActer = null;
-                                Person.Person.ProfilePath = "\\Import_" + ShowId.ToString() + "_" + Person.Id.ToString() + ".jpg";
-                                BaseDeDonnees.Person_Update(Person, false);
+                                if (ImageActer != null)
+                                {
+                                    ImageActer.Save(Init.FolderCachePeopleHD + "\\Import_" + ShowId.ToString() + "_" + Person.Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                                    ImageActer.Save(Init.FolderCachePeopleSD + "\\Import_" + ShowId.ToString() + "_" + Person.Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                                    ImageActer.DisposeAndNull();
+                                    ImageActer = null;
+                                    Person.Person.ProfilePath = "\\Import_" + ShowId.ToString() + "_" + Person.Id.ToString() + ".jpg";
+                                    BaseDeDonnees.Person_Update(Person, false);
+                                }
                             }
                         }
                     }
@@ -186,12 +189,15 @@ namespace MyDuneVideo
                         if (Person.Person != null && Person.Person.ProfilePath == null && ListActor[i].Image != null)
                         {
                             Image ImageActer = Dessin.ImageFromFile(TVTools.DownloadImageSerie(ShowId, new Uri(ListActor[i].Image), TVTools.TypeImageSerie.Actor, out DummyBool));
-                            ImageActer.Save(Init.FolderCachePeopleHD + "\\Import_" + ShowId.ToString() + "_" + ListActor[i].Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
-                            ImageActer.Save(Init.FolderCachePeopleSD + "\\Import_" + ShowId.ToString() + "_" + ListActor[i].Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
-                            ImageActer.DisposeAndNull();
-                            ImageActer = null;
-                            Person.Person.ProfilePath = "\\Import_" + ShowId.ToString() + "_" + ListActor[i].Id.ToString() + ".jpg";
-                            BaseDeDonnees.Person_Update(Person, false);
+                            if (ImageActer != null)
+                            {
+                                ImageActer.Save(Init.FolderCachePeopleHD + "\\Import_" + ShowId.ToString() + "_" + ListActor[i].Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                                ImageActer.Save(Init.FolderCachePeopleSD + "\\Import_" + ShowId.ToString() + "_" + ListActor[i].Id.ToString() + ".jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                                ImageActer.DisposeAndNull();
+                                ImageActer = null;
+                                Person.Person.ProfilePath = "\\Import_" + ShowId.ToString() + "_" + ListActor[i].Id.ToString() + ".jpg";
+                                BaseDeDonnees.Person_Update(Person, false);
+                            }
                         }
                     }
                     if (Scanne.FenetreInfo != null && ListActor[i].Image != null)
