@@ -86,8 +86,6 @@ namespace MyDuneVideo
 			PersonClass personClass = default(PersonClass);
 			PersonClass personClass2 = default(PersonClass);
 			Photo photo3 = default(Photo);
-			int num2215 = default(int);
-			int num2216 = default(int);
 			ListViewItem listViewItem4 = default(ListViewItem);
 
 			bool result = false;
@@ -120,10 +118,9 @@ namespace MyDuneVideo
 							// The image index goes up by one per added photo, starting from -1, so
 							// the first item uses 0. It has to stay in step with
 							// imageListCredits.Images.Add just below.
-							num2215 = checked(num + 1);
-							num = num2215;
+							num = checked(num + 1);
 							imageListCredits.Images.Add(photo.Image);
-							listViewItem2 = new ListViewItem(showXML.ActorsInfos[i].Name, num2215);
+							listViewItem2 = new ListViewItem(showXML.ActorsInfos[i].Name, num);
 							listViewItem2.Tag = showXML.ActorsInfos[i].TMDbId;
 							listViewItem2.ToolTipText = showXML.ActorsInfos[i].Role;
 							listViewCreditsCastsSeries.Items.Add(listViewItem2);
@@ -158,10 +155,9 @@ namespace MyDuneVideo
 								}
 							}
 							photo3.Resize(64, 64, true, true);
-							num2216 = checked(num + 1);
-							num = num2216;
+							num = checked(num + 1);
 							imageListCredits.Images.Add(photo3.Image);
-							listViewItem4 = new ListViewItem(personClass.Person.Name, num2216);
+							listViewItem4 = new ListViewItem(personClass.Person.Name, num);
 							listViewItem4.Tag = personClass.Person.Id;
 							listViewItem4.ToolTipText = showXML.ActorsInfos[i].Role;
 							listViewCreditsCastsSeries.Items.Add(listViewItem4);
@@ -179,7 +175,6 @@ namespace MyDuneVideo
 		private bool RempliPersonsEpisodes(int ShowId, int SeasonNumber, int EpisodeNumber)
 		{
 			Photo photo3 = default(Photo);
-			int num2014 = default(int);
 			ListViewItem listViewItem3 = default(ListViewItem);
 
 			bool result = false;
@@ -224,10 +219,9 @@ namespace MyDuneVideo
 								// entirely, which keeps the item and image indexes matched.
 								if (photo3.Image != null)
 								{
-									num2014 = checked(num + 1);
-									num = num2014;
+									num = checked(num + 1);
 									imageListCredits.Images.Add(photo3.Image);
-									listViewItem3 = new ListViewItem(personClass.Person.Name, num2014);
+									listViewItem3 = new ListViewItem(personClass.Person.Name, num);
 									listViewItem3.Tag = personClass.Person.Id;
 									listViewCreditsCastsSeries.Items.Add(listViewItem3);
 								}
@@ -250,7 +244,6 @@ namespace MyDuneVideo
 		/// </summary>
 		private bool RempliPersonsFilmActors(int ID_Film)
 		{
-			int num2215 = default(int);
 			ListViewItem listViewItem2 = default(ListViewItem);
 
 			bool result = false;
@@ -290,10 +283,9 @@ namespace MyDuneVideo
 							}
 						}
 						photo.Resize(64, 64, true, true);
-						num2215 = checked(num + 1);
-						num = num2215;
+						num = checked(num + 1);
 						imageListCredits.Images.Add(photo.Image);
-						listViewItem2 = new ListViewItem(movieCreditsClass.Credits.Cast[i].Name, num2215);
+						listViewItem2 = new ListViewItem(movieCreditsClass.Credits.Cast[i].Name, num);
 						listViewItem2.Tag = movieCreditsClass.Credits.Cast[i].Id;
 						listViewItem2.ToolTipText = movieCreditsClass.Credits.Cast[i].Character;
 						listViewCreditsCasts.Items.Add(listViewItem2);
@@ -305,7 +297,6 @@ namespace MyDuneVideo
 
 		private bool RempliPersonsFilmCrews(int ID_Film)
 		{
-			int num2215 = default(int);
 			ListViewItem listViewItem2 = default(ListViewItem);
 
 			bool result = false;
@@ -354,8 +345,7 @@ namespace MyDuneVideo
 						// keeps pointing at its own picture in imageListCredits.
 						if (photo.Image != null)
 						{
-							num2215 = checked(num + 1);
-							num = num2215;
+							num = checked(num + 1);
 							imageListCredits.Images.Add(photo.Image);
 						}
 						// Unlike the cast list, a crew member whose photo is null gets no new
