@@ -507,21 +507,21 @@ namespace MyDuneVideo
             // Clearing the selection before SetItemChecked keeps the ItemCheck handler from also
             // counting these items, since this loop updates the totals itself.
             checkedListBoxFilm.SelectedItem = null;
-            bool is3D = false;
+            bool eligible = false;
             bool bigenought = false;
 
             for (int i = StartIndex; i < checkedListBoxFilm.Items.Count; i++)
             {
                 _ListboxItem item = (_ListboxItem)checkedListBoxFilm.Items[i];
-                // is3D here means "eligible". It is always true when 3D titles are allowed for
+                // An item is eligible always when 3D titles are allowed for
                 // filling, otherwise true only for non-3D items.
                 if (checkBoxInclude3D_Rempli.Checked)
-                    is3D = true;
+                    eligible = true;
                 else
-                    is3D = (item._3D == 0);
-                if (is3D)
+                    eligible = (item._3D == 0);
+                if (eligible)
                     bigenought = ((ulong)(SizeFiles + item.size) < SizeDestination);
-                if (is3D && bigenought && (!checkedListBoxFilm.GetItemChecked(i)))
+                if (eligible && bigenought && (!checkedListBoxFilm.GetItemChecked(i)))
                 {
                     if (textBoxDestinationPath.Text != "")
                     {
@@ -544,7 +544,7 @@ namespace MyDuneVideo
                 }
                 // An item that no longer fits but is already in the destination is still marked
                 // Indeterminate so it shows as present.
-                if (is3D && !bigenought && textBoxDestinationPath.Text != "")
+                if (eligible && !bigenought && textBoxDestinationPath.Text != "")
                 {
                     string SearchPath = textBoxDestinationPath.Text + @"\" + Path.GetFileName(item.FullPath);
                     if (File.Exists(SearchPath))
