@@ -218,15 +218,16 @@ namespace MyDuneVideo
 
         private static string ReadSubtitleText(string fileSub)
         {
+            byte[] bytes = File.ReadAllBytes(fileSub);
             try
             {
-                new System.Text.UTF8Encoding(false, true).GetString(File.ReadAllBytes(fileSub));
-                return File.ReadAllText(fileSub, System.Text.Encoding.UTF8);
+                using (StreamReader reader = new StreamReader(new MemoryStream(bytes), new System.Text.UTF8Encoding(false, true)))
+                    return reader.ReadToEnd();
             }
             catch (System.Text.DecoderFallbackException)
             {
                 int codePage = new System.Globalization.CultureInfo(Dico.Language.Replace("CN", "zh")).TextInfo.ANSICodePage;
-                return File.ReadAllText(fileSub, System.Text.Encoding.GetEncoding(codePage));
+                return System.Text.Encoding.GetEncoding(codePage).GetString(bytes);
             }
         }
     }
