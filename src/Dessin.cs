@@ -440,7 +440,8 @@ namespace MyDuneVideo
                     if (LaVideo.InfosVideo.Audios[i].Channels > -1)
                     {
                         SubImage = ImageFromFile(Templates.PathTemplate + @"\Audios\" + LaVideo.InfosVideo.Audios[i].Channels.ToString() + ".png");
-                        DrawBase.DrawImage(SubImage, X - (SubImage.Width / 2), Y - (SubImage.Height / 2), SubImage.Width, SubImage.Height);
+                        if (SubImage != null)
+                            DrawBase.DrawImage(SubImage, X - (SubImage.Width / 2), Y - (SubImage.Height / 2), SubImage.Width, SubImage.Height);
                         SubImage.DisposeAndNull();
                         SubImage = null;
                     }
@@ -2341,7 +2342,7 @@ namespace MyDuneVideo
             // The title reads as the episode number, a colon, then the title, for example "3:
             // Pilot".
             Texte = TheEpisode.EpisodeNumber.ToString() + ": ";
-            if (TheEpisode.Title != null) { Texte += TheEpisode.Title.Trim(); } else { Texte += TheEpisode.Title.Trim(); }
+            if (TheEpisode.Title != null) { Texte += TheEpisode.Title.Trim(); } else { Texte += ""; }
 
             SubImage = MakeImageTextInfo(Texte, Templates.ScreenSeries.Episodes.Title);
             DrawBase.DrawImage(SubImage, Templates.ScreenSeries.Episodes.Title.X - (SubImage.Width / 2), Templates.ScreenSeries.Episodes.Title.Y - (SubImage.Height / 2), SubImage.Width, SubImage.Height);      // we draw the Name of the episode on screen
@@ -2505,7 +2506,8 @@ namespace MyDuneVideo
                         SubImage = ImageFromFile(Templates.PathTemplate + @"\Audios\" + UnFichier.InfoStreamOfVideo.Audios[i].Channels.ToString() + ".png");
                         // The channel badge is drawn and disposed after the position advances, so
                         // each badge sits at the slot where it was loaded.
-                        DrawBase.DrawImage(SubImage, X - (SubImage.Width / 2), Y - (SubImage.Height / 2), SubImage.Width, SubImage.Height);
+                        if (SubImage != null)
+                            DrawBase.DrawImage(SubImage, X - (SubImage.Width / 2), Y - (SubImage.Height / 2), SubImage.Width, SubImage.Height);
                     }
                     switch (Templates.ScreenSeries.Episodes.Streams.StreamAudio.Direction)
                     {

@@ -1312,12 +1312,13 @@ namespace MyDuneVideo
                             bool IsExportableMedia = false;
                             // DossiersOptions.Value holds the number of library folders, and
                             // attributes Path1..PathN and Checked1..CheckedN describe them. A film
-                            // is exportable when its path contains a checked folder path.
+                            // is exportable when its path contains a checked folder path and its
+                            // separator, so a sibling folder whose name starts the same is not one.
                             for (int iDossier = 1; iDossier < int.Parse(Init.DossiersOptions.Value) + 1; iDossier++)
                             {
                                 string PathDossier = Init.DossiersOptions.GetAttributeValue("Path" + iDossier.ToString());
                                 bool IsChecked = Init.DossiersOptions.GetAttributeValue("Checked" + iDossier.ToString()) == "True";
-                                if (FilmsList[iFilm].FullPath.IndexOf(PathDossier) > -1)
+                                if (FilmsList[iFilm].FullPath.IndexOf(PathDossier.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar) > -1)
                                 {
                                     if (IsChecked)
                                     {
@@ -3930,10 +3931,10 @@ namespace MyDuneVideo
             {
                 string PathDossier = Init.DossiersOptions.GetAttributeValue("Path" + i.ToString());
                 bool IsChecked = Init.DossiersOptions.GetAttributeValue("Checked" + i.ToString()) == "True";
-                // The first checked folder found inside Path makes the file exportable. Folders
-                // that are not checked are ignored, and an empty Path matches nothing unless a
-                // configured path is empty.
-                if (Path.IndexOf(PathDossier) > -1)
+                // The first checked folder found inside Path, with its separator, makes the file
+                // exportable. Folders that are not checked are ignored, and an empty Path matches
+                // nothing.
+                if (Path.IndexOf(PathDossier.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar) > -1)
                 {
                     if (IsChecked)
                     {

@@ -780,9 +780,10 @@ namespace MyDuneVideo
                 if (resultat == DialogResult.Yes)
                 {
                     BaseDeDonnees.reloadArbo = true;
-                    // Prefix match with '*' as the wildcard. Single quotes in the path are doubled
-                    // so the filter text stays valid.
-                    String sWhere = "FullPath like '" + (Path ?? "").Replace("'", "''") + "*'";
+                    // Prefix match on the folder and its separator, with '*' as the wildcard, so a
+                    // sibling folder whose name starts the same is left out. Single quotes in the
+                    // path are doubled so the filter text stays valid.
+                    String sWhere = "FullPath like '" + (Path ?? "").TrimEnd(System.IO.Path.DirectorySeparatorChar).Replace("'", "''") + System.IO.Path.DirectorySeparatorChar + "*'";
                     foreach (VideoBasic video in BaseDeDonnees.FindCollectionVideos(VideoBasic.LeType.All, sWhere))
                     {
                         Video uneVideo = BaseDeDonnees.FindVideo(video.num);

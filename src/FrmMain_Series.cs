@@ -579,8 +579,10 @@ namespace MyDuneVideo {
             }
             if (Episodes != null) {
                 for (int Pos = 0; Pos < Episodes.Length; Pos++) {
-                    // Unlike the validate handler, Extra is not created here, so every episode of
-                    // the season must already have one.
+                    // Creates Extra so the flag can be written on episodes that never had one.
+                    if (Episodes[Pos].Extra == null)
+                        Episodes[Pos].Extra = new Extra_of_Show();
+
                     Episodes[Pos].Extra.NotSeen = NewValue;
                     BaseDeDonnees.Episode_Update(Episodes[Pos]);
 

@@ -751,13 +751,13 @@ namespace MyDuneVideo
             Template.Load(FullPath);
             
             XmlNode MyNode = Template.SelectSingleNode("//Template/InfoTemplate/Name");
-            Info.Name = MyNode.InnerText;
+            Info.Name = MyNode?.InnerText ?? "";
             MyNode = Template.SelectSingleNode("//Template/InfoTemplate/Version");
-            Info.Version = MyNode.InnerText;
+            Info.Version = MyNode?.InnerText ?? "";
             MyNode = Template.SelectSingleNode("//Template/InfoTemplate/Author");
-            Info.Author = MyNode.InnerText;
+            Info.Author = MyNode?.InnerText ?? "";
             MyNode = Template.SelectSingleNode("//Template/InfoTemplate/Preview");
-            Info.Preview = MyNode.InnerText;
+            Info.Preview = MyNode?.InnerText ?? "";
 
             Info.Path = FullPath;
 

@@ -54,11 +54,43 @@ namespace MyDuneVideo.Tests
             }
         }
 
+        [Fact]
+        public void AFittedPictureKeepsItsRatioAndIsDrawnCentred()
+        {
+            // 200x100 into 100x100: 100x50 once the bars are cut, drawn over 150..250 x 175..225.
+            ObsaVik.Photo Picture = new ObsaVik.Photo(Filled(200, 100, Color.Red));
+            Picture.Resize(100, 100, true, false);
+            Assert.Equal(new Size(100, 50), Picture.Image.Size);
+            using (Bitmap Canvas = new Bitmap(400, 400))
+            {
+                using (Graphics G = Graphics.FromImage(Canvas)) Picture.DrawImage(G, 200, 200);
+                Assert.Equal(Color.Red.ToArgb(), Canvas.GetPixel(200, 220).ToArgb());
+                Assert.Equal(0, Canvas.GetPixel(200, 170).A);
+            }
+            // As much room to spare in width as in height, another ratio: still fitted.
+            Assert.Equal(new Size(200, 100), new ObsaVik.Photo(Filled(100, 50, Color.Red), 200, 150, true).Image.Size);
+            // The ratio not kept: stretched to the size asked.
+            Assert.Equal(new Size(100, 100), new ObsaVik.Photo(Filled(200, 100, Color.Red), 100, 100, false).Image.Size);
+            // A picture that could not be read takes no frame.
+            ObsaVik.Photo Missing = new ObsaVik.Photo(Path.Combine(Dir, "Missing.png"));
+            Missing.SetFramework(new ObsaVik.Photo.Framework { Frame = Filled(10, 10, Color.Red), X = "0", Y = "0", Width = "10", Height = "10" });
+            Assert.Null(Missing.Image);
+        }
+
         static Bitmap Filled(int Width, int Height, Color Colour)
         {
             Bitmap B = new Bitmap(Width, Height);
             using (Graphics G = Graphics.FromImage(B)) G.Clear(Colour);
             return B;
+        }
+
+        [Fact]
+        public void AVideoIsExportedWhenACheckedFolderHoldsIt()
+        {
+            string Films = Init.DossiersOptions.GetAttributeValue("Path1");
+            Assert.True(Export.IsExportableByPath(Path.Combine(Films, "Film.mkv")));
+            // A sibling folder whose name starts the same is another folder.
+            Assert.False(Export.IsExportableByPath(Path.Combine(Films + " HD", "Film.mkv")));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -97,6 +98,13 @@ namespace MyDuneVideo.Tests
             Ui.Click(Main, "toolStripMenuSeasonNotSeen");
             Selection.Reload();
             Assert.Equal(new[] { All, All, !AllNotSeen, !AllNotSeen }, new[] { Flags(1).Unchecked, Flags(2).Unchecked, Flags(1).NotSeen, Flags(2).NotSeen });
+
+            // A season holding an episode with no flags yet (as the show's converters leave it).
+            Selection.Select(Main, "Season:870455S02");
+            BaseDeDonnees.Show_Find(870455).Episodes.First(E => E.SeasonNumber == 2 && E.EpisodeNumber == 2).Extra = null;
+            bool SeasonNotSeen = Seen.CheckState == CheckState.Unchecked;
+            Ui.Click(Main, "toolStripMenuSeasonNotSeen");
+            Assert.Equal(new[] { SeasonNotSeen, SeasonNotSeen }, new[] { BaseDeDonnees.Episode_Find(870455, 2, 1).Extra.NotSeen, BaseDeDonnees.Episode_Find(870455, 2, 2).Extra.NotSeen });
 
             Selection.Select(Main, "Episode:870231S02E02");
             Key(Main, Keys.Delete);

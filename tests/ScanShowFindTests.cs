@@ -279,6 +279,34 @@ namespace MyDuneVideo.Tests
         }
 
         [Fact]
+        public void ScreensOfAStreamWithoutBadgeAndOfAnEpisodeWithoutTitleAreShown()
+        {
+            FrmMain Main = Program.Scanned;
+            string Badge = Path.Combine(Templates.PathTemplate, "Audios", "2.png"), Film = Path.Combine(Program.Films, "Le.Cafe.des.Brumes.1998.mkv");
+            byte[] Kept = File.ReadAllBytes(Badge);
+            DateTime Start = DateTime.Now.AddSeconds(-1);
+            using (new Selection.Kept())
+            {
+                File.Delete(Badge);
+                try
+                {
+                    // Edited since their screens were drawn: drawn again, with no badge for the stereo tracks.
+                    Video V = BaseDeDonnees.FindVideo(Film);
+                    V.LastEdit = DateTime.Now.AddMinutes(1);
+                    BaseDeDonnees.UpdateVideo(V);
+                    Selection.Select(Main, Film);
+                    Assert.True(File.GetLastWriteTime(Init.FolderCacheExportFilms + "\\Base_" + V.Id + "_0.jpg") > Start);
+                    EpisodeXML Episode = BaseDeDonnees.Episode_Find(870455, 2, 1);
+                    Episode.Title = null;
+                    Episode.LastEdit = DateTime.Now.AddMinutes(1);
+                    Selection.Select(Main, "Episode:870455S02E01");
+                    Assert.True(File.GetLastWriteTime(Init.FolderCacheExportSeries + "\\870455_S02E01.jpg") > Start);
+                }
+                finally { File.WriteAllBytes(Badge, Kept); }
+            }
+        }
+
+        [Fact]
         public void FindAnotherFilmAndAnotherShow()
         {
             string Films = Dir("Other", "Films"), Series = Dir("Other", "Series");

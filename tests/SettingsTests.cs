@@ -56,6 +56,9 @@ namespace MyDuneVideo.Tests
             string Ignored = Init.FindOptions.GetAttributeValue("IgnoreFind");
             string Original = Path.Combine(Init.FolderTemplates, "Original");
             Media.CopyFolder(Original, Path.Combine(Init.FolderTemplates, "Copy"));
+            // A template whose file lacks its author, version and preview is listed all the same.
+            Directory.CreateDirectory(Path.Combine(Init.FolderTemplates, "Sketch"));
+            File.WriteAllText(Path.Combine(Init.FolderTemplates, "Sketch", "Template.xml"), "<Template><InfoTemplate><Name>Sketch</Name></InfoTemplate></Template>");
             try
             {
                 Dialog<FrmConfig>(Main, "MenuItemConfig", F =>
@@ -72,6 +75,7 @@ namespace MyDuneVideo.Tests
 
                     ComboBox Template = Ui.Field<ComboBox>(F, "comboBoxTemplates");
                     Assert.Equal("Original", Template.Text);
+                    Assert.NotEqual(-1, Template.FindStringExact("Sketch"));
                     Template.SelectedIndex = Template.FindStringExact("Copy");
                     Page(F, "tabPageOptonsFind");
                     Ui.Field<TextBox>(F, "textBoxIgnoreWordAdd").Text = "remastered";
@@ -109,6 +113,7 @@ namespace MyDuneVideo.Tests
                 Templates.FullPathTemplateFile = Path.Combine(Original, "Template.xml");
                 Templates.Charge_Template();
                 Directory.Delete(Path.Combine(Init.FolderTemplates, "Copy"), true);
+                Directory.Delete(Path.Combine(Init.FolderTemplates, "Sketch"), true);
                 Init.FindOptions.SetAttributeValue("IgnoreFind", Ignored);
                 Init.FindOptions.UpdateNode();
                 Init.SeriesOptions.SetAttributeValue("PlayEpisodesFollowing", "False");
@@ -119,8 +124,9 @@ namespace MyDuneVideo.Tests
         [Fact]
         public void WatchedFoldersAreAddedEditedTickedAndRemoved()
         {
-            FrmMain Main = Program.Main;
-            string Extra = Path.Combine(ProgramFixture.Root, "Library", "Extra");
+            FrmMain Main = Program.Scanned;
+            // Its name begins the films folder's name.
+            string Extra = Path.Combine(ProgramFixture.Root, "Library", "Film");
             Directory.CreateDirectory(Extra);
             string Tail = Extra.Substring(Path.GetPathRoot(Extra).Length).Replace('\\', '/');
             try
@@ -155,10 +161,11 @@ namespace MyDuneVideo.Tests
                     Folders.Items[1].Checked = false;
                     Assert.Equal("False", Init.DossiersOptions.GetAttributeValue("Checked2"));
 
-                    // Removing a folder keeps the database (No) and the other folders as they were.
-                    Dialogs.Answer = DialogResult.No;
+                    // Removing a folder and its videos (Yes) keeps the other folders and their videos.
                     Folders.Items[2].Selected = true;
                     Ui.Click(F, "buttonRemoveFolder");
+                    Dialogs.Answer = DialogResult.No;
+                    Assert.NotEqual(0, BaseDeDonnees.FindVideo(Path.Combine(Program.Films, "Station.2077.2016.mp4")).num);
                     Assert.Equal("2", Init.DossiersOptions.Value);
                     Assert.Null(Init.DossiersOptions.GetAttributeValue("Path3"));
                     Assert.Equal(new[] { "True", "False" }, new[] { Init.DossiersOptions.GetAttributeValue("Checked1"), Init.DossiersOptions.GetAttributeValue("Checked2") });

@@ -359,8 +359,9 @@ namespace ObsaVik
                 g.InterpolationMode = InterpolationMode;
                 g.SmoothingMode = SmoothingMode;
                 g.Clear(System.Drawing.Color.Transparent);
-                // BorderOne and BorderTwo are the spare width and spare height. If both are equal,
-                // the image is stretched straight to the target.
+                // BorderOne and BorderTwo are the spare width and spare height. If both are equal
+                // and the ratios are the same, or the ratio is not to be kept, the image is
+                // stretched straight to the target.
                 int BorderOne = (WidthAsk) - Image.Width;
                 int BorderTwo = (HeightAsk) - Image.Height;
                 // When the target is larger in both directions, the two values are swapped before
@@ -377,7 +378,7 @@ namespace ObsaVik
                 double ResizeRatio = (double)WidthAsk / (double)HeightAsk;
                 bool Larger = true;
                 bool Horizontal = true;
-                if (BorderOne == BorderTwo)
+                if ((BorderOne == BorderTwo && ImageRatio == ResizeRatio) || Conserveproportion == false)
                 {
                     g.DrawImage(Image, 0, 0, FinalWidth, FinalHeight);
                 }
@@ -470,11 +471,12 @@ namespace ObsaVik
                     Bordure.Height = FinalHeight;
                     Bordure.Width = FinalWidth;
                     NewBitmap = (Bitmap)Crop(Image, Bordure);
+                    DisposeAndNull(Image);
                     Image = new Bitmap(NewBitmap);
                     DisposeAndNull(NewBitmap);
                 }
-                Width = WidthAsk;
-                Height = HeightAsk;
+                Width = Image.Width;
+                Height = Image.Height;
                 CenterImageX = Width / 2;
                 CenterImageY = Height / 2;
             }
@@ -710,6 +712,8 @@ namespace ObsaVik
                 F.Width = TheFramework.Width;
                 F.Height = TheFramework.Height;
                 SetFramework(F);
+                DisposeAndNull(F.Frame);
+                DisposeAndNull(F.Mask);
             }
         }
 
@@ -719,7 +723,7 @@ namespace ObsaVik
         /// </summary>
         public void SetFramework(Framework TheFrameWork)
         {
-            if (TheFrameWork.Frame != null)
+            if (TheFrameWork.Frame != null && Image != null)
             {
                 int X = int.Parse(TheFrameWork.X);
                 int Y = int.Parse(TheFrameWork.Y);
