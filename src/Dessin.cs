@@ -2342,7 +2342,7 @@ namespace MyDuneVideo
             // The title reads as the episode number, a colon, then the title, for example "3:
             // Pilot".
             Texte = TheEpisode.EpisodeNumber.ToString() + ": ";
-            if (TheEpisode.Title != null) { Texte += TheEpisode.Title.Trim(); } else { Texte += ""; }
+            if (TheEpisode.Title != null) { Texte += TheEpisode.Title.Trim(); }
 
             SubImage = MakeImageTextInfo(Texte, Templates.ScreenSeries.Episodes.Title);
             DrawBase.DrawImage(SubImage, Templates.ScreenSeries.Episodes.Title.X - (SubImage.Width / 2), Templates.ScreenSeries.Episodes.Title.Y - (SubImage.Height / 2), SubImage.Width, SubImage.Height);      // we draw the Name of the episode on screen

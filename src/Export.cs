@@ -1309,24 +1309,9 @@ namespace MyDuneVideo
                             Scanne.FenetreInfo.progressBarInfo1Value = Scanne.FenetreInfo.progressBarInfo1Value + 1;
                             
                             //Check IsExportable
-                            bool IsExportableMedia = false;
-                            // DossiersOptions.Value holds the number of library folders, and
-                            // attributes Path1..PathN and Checked1..CheckedN describe them. A film
-                            // is exportable when its path contains a checked folder path and its
-                            // separator, so a sibling folder whose name starts the same is not one.
-                            for (int iDossier = 1; iDossier < int.Parse(Init.DossiersOptions.Value) + 1; iDossier++)
-                            {
-                                string PathDossier = Init.DossiersOptions.GetAttributeValue("Path" + iDossier.ToString());
-                                bool IsChecked = Init.DossiersOptions.GetAttributeValue("Checked" + iDossier.ToString()) == "True";
-                                if (FilmsList[iFilm].FullPath.IndexOf(PathDossier.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar) > -1)
-                                {
-                                    if (IsChecked)
-                                    {
-                                        IsExportableMedia = true;
-                                        break;
-                                    }
-                                }
-                            }
+                            // A film is exportable when a checked folder holds it, by the same rule
+                            // as every other export.
+                            bool IsExportableMedia = IsExportableByPath(FilmsList[iFilm].FullPath);
 
                             //Check Adult
                             if (IsExportableMedia==true)
