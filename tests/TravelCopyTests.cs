@@ -20,7 +20,7 @@ namespace MyDuneVideo.Tests
             string Dest = Path.Combine(ProgramFixture.Root, "Travel");
             Directory.CreateDirectory(Dest);
             long[] Sizes = null;
-            Pick.WhenShown(F => F is FrmCopyUnSeenVideos, Copy =>
+            Pick.WhenShown(Loaded, Copy =>
             {
                 Ui.Field<FolderBrowserDialog>(Copy, "folderBrowserDialog1").SelectedPath = Dest;
                 Pick.WhenShown(F => Buttons(F).Any(B => B.Text == "Make New Folder"), Browser => Buttons(Browser).First(B => B.Text == "OK").PerformClick());
@@ -55,7 +55,7 @@ namespace MyDuneVideo.Tests
             FrmMain Main = Program.Scanned;
             string Dest = Path.Combine(ProgramFixture.Root, "TravelSeries");
             Directory.CreateDirectory(Dest);
-            Pick.WhenShown(F => F is FrmCopyUnSeenVideos, Copy =>
+            Pick.WhenShown(Loaded, Copy =>
             {
                 Ui.Field<FolderBrowserDialog>(Copy, "folderBrowserDialog1").SelectedPath = Dest;
                 Pick.WhenShown(F => Buttons(F).Any(B => B.Text == "Make New Folder"), Browser => Buttons(Browser).First(B => B.Text == "OK").PerformClick());
@@ -75,6 +75,15 @@ namespace MyDuneVideo.Tests
             foreach (string F in Episodes)
                 Assert.Equal(File.ReadAllBytes(F), File.ReadAllBytes(Path.Combine(Dest, Path.GetFileName(F))));
             Directory.Delete(Dest, true);
+        }
+
+        /// <summary>
+        /// The copy window once its list is filled: its Load pumps messages under the wait cursor
+        /// while it reads the database, and the window already counts as shown then.
+        /// </summary>
+        static bool Loaded(Form F)
+        {
+            return F is FrmCopyUnSeenVideos && F.Cursor == Cursors.Default;
         }
 
         static System.Collections.Generic.IEnumerable<Button> Buttons(Control Parent)
